@@ -1,0 +1,7 @@
+namespace teltelix.Cas.Util
+
+{
+    public class ZipFile
+    {
+    }
+}

@@ -1,0 +1,16 @@
+namespace ms.aq.cview {
+	using System;
+
+	public class BPDefault : System.Web.UI.Page {
+		public const string BPTABLE = "BPTABLE";
+
+		protected string [] tables;
+		
+		protected override void OnInit(EventArgs e) {
+			teltelix.Cas.Web.WebUtils.CheckLoggedIn(Session, Response, Request, false, "../");
+			// Later pages read the table name from here; it is null when the parameter is absent.
+			Session[BPTABLE] = Request.Params["tableName"];
+		}
+		
+	}
+}

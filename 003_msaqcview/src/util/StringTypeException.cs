@@ -1,0 +1,11 @@
+namespace ms.aq.cview.util {
+	using System;
+
+	/// <summary>
+	/// Thrown by common.ObjToFloat for string values instead of converting them.
+	/// </summary>
+	public class StringTypeException : Exception {
+		public StringTypeException() {
+		}
+	}
+}
