@@ -40,7 +40,7 @@ namespace com.calnolia.ps.psdatafilelib
 		/// </summary>
 		private string encodeValue(string columnName, object value)
 		{
-			string retVal = "";
+			string retVal = value.ToString();
 			if (((PSDataColumn)psTypes[columnName]).PSType == PSTypes.Byte)
 			{
 				retVal = Convert.ToBase64String((Byte[]) value);

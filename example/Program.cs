@@ -1,0 +1,50 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Xml.Serialization;
+
+// One verb a library job: each feeds its library from the command line or standard input and prints
+// what the library returns. Usage is in the README.
+class Program
+{
+    static int Main(string[] args)
+    {
+        string verb = args.Length > 0 ? args[0] : "";
+        switch (verb)
+        {
+            case "perf":
+                // 004: times reading standard input under the name given.
+                PerfLib.TimeDuration td = new PerfLib.TimeDuration(args.Length > 1 ? args[1] : "stdin");
+                td.start();
+                int lines = 0;
+                while (Console.In.ReadLine() != null)
+                    lines++;
+                td.stop();
+                Console.WriteLine(lines + " lines read");
+                Console.WriteLine(td.display());
+                return 0;
+            case "stc-circle":
+                // 005: an STC circle from RA, Dec and radius, as its region text and its STC XML.
+                edu.pelsalia.stc.circleType circle = new edu.pelsalia.stc.circleType();
+                edu.pelsalia.stc.pos2VectorType pos = new edu.pelsalia.stc.pos2VectorType();
+                pos.CoordValue = new edu.pelsalia.stc.coord2ValueType();
+                pos.CoordValue.Item = new double[] { double.Parse(args[1]), double.Parse(args[2]) };
+                circle.Center = new edu.pelsalia.stc.coordsType();
+                circle.Center.Item = pos;
+                circle.Center.ItemElementName = edu.pelsalia.stc.ItemChoiceType5.Pos2Vector;
+                circle.Radius = double.Parse(args[3]);
+                Console.WriteLine(circle.ToString());
+                new XmlSerializer(typeof(edu.pelsalia.stc.circleType)).Serialize(Console.Out, circle);
+                Console.WriteLine();
+                return 0;
+            case "psdata":
+                // 006: a DataSet XML (with its inline schema) on standard input, written as a PS data file.
+                DataSet ds = new DataSet();
+                ds.ReadXml(Console.In);
+                new com.calnolia.ps.psdatafilelib.PSWriter().WriteDataSet(ds, Console.Out);
+                return 0;
+        }
+        Console.Error.WriteLine("usage: example perf NAME < input | stc-circle RA DEC RADIUS | psdata < dataset.xml");
+        return 2;
+    }
+}
