@@ -14,7 +14,7 @@ namespace net.taltaza.data
 		private DataTable table;
 		private int rowCap = -1;
 
-		public DataWrapper(DataSet ds)
+		internal DataWrapper(DataSet ds)
 		{
 			table = ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable();
 		}
