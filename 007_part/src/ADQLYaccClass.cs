@@ -195,7 +195,7 @@ internal class ADQLYaccClass : SSYacc
 			case ADQLYaccProdP7:
 			{
 				selectionOptionType option = new selectionOptionType();
-				option.Option = allOrDistinctType.All;
+				option.Option = allOrDistinctType.ALL;
 				node = option;
 				break;
 			}
@@ -348,7 +348,7 @@ internal class ADQLYaccClass : SSYacc
 			{
 				regionSearchType regionSearch = new regionSearchType();
 				// The region node is built by the rule that parses region text further down.
-				regionSearch.Region = (edu.pelsalia.stc.regionType)reducedNode(0);
+				regionSearch.Region = (net.taltaza.region.regionType)reducedNode(0);
 				node = regionSearch;
 				break;
 			}
@@ -473,7 +473,7 @@ internal class ADQLYaccClass : SSYacc
 			}
 			case ADQLYaccProdP44:
 			{
-				edu.pelsalia.stc.regionType region = null;
+				net.taltaza.region.regionType region = null;
 				// The region text is handed to a separate parser, and its result becomes the node.
 				// Any exception it throws is wrapped with this rule number by the catch below.
 				string regionText = (string)reducedNode(2);
@@ -485,21 +485,21 @@ internal class ADQLYaccClass : SSYacc
 			case ADQLYaccProdP45:
 				// The four binary operator rules differ only in the operator value set on the
 				// node.
-				node = BinaryExpression(binaryOperatorType.Item);
+				node = BinaryExpression(binaryOperatorType.PLUS);
 				break;
 			case ADQLYaccProdP46:
-				node = BinaryExpression(binaryOperatorType.Item1);
+				node = BinaryExpression(binaryOperatorType.MINUS);
 				break;
 			case ADQLYaccProdP47:
-				node = BinaryExpression(binaryOperatorType.Item2);
+				node = BinaryExpression(binaryOperatorType.MULTIPLY);
 				break;
 			case ADQLYaccProdP48:
-				node = BinaryExpression(binaryOperatorType.Item3);
+				node = BinaryExpression(binaryOperatorType.DIVIDE);
 				break;
 			case ADQLYaccProdP49:
 			{
 				unaryExprType unary = new unaryExprType();
-				unary.Oper = unaryOperatorType.Item;
+				unary.Oper = unaryOperatorType.PLUS;
 				unary.Item = (scalarExpressionType)reducedNode(1);
 				node = unary;
 				break;
@@ -507,7 +507,7 @@ internal class ADQLYaccClass : SSYacc
 			case ADQLYaccProdP50:
 			{
 				unaryExprType unary = new unaryExprType();
-				unary.Oper = unaryOperatorType.Item1;
+				unary.Oper = unaryOperatorType.MINUS;
 				unary.Item = (scalarExpressionType)reducedNode(1);
 				node = unary;
 				break;
@@ -563,7 +563,7 @@ internal class ADQLYaccClass : SSYacc
 				aggregateFunctionType aggregate = new aggregateFunctionType();
 				aggregate.Name = getAggregateFunction(elem(0));
 				selectionOptionType option = new selectionOptionType();
-				option.Option = allOrDistinctType.All;
+				option.Option = allOrDistinctType.ALL;
 				aggregate.Allow = option;
 				aggregate.Expr = (selectionItemType)reducedNode(3);
 				node = aggregate;
@@ -692,22 +692,22 @@ internal class ADQLYaccClass : SSYacc
 				// Each comparison operator rule maps to its own comparisonType value, and the
 				// mapping order is not sequential. Keep each pair matched to its token when
 				// editing.
-				node = comparisonType.Item;
+				node = comparisonType.EQ;
 				break;
 			case ADQLYaccProdP73:
-				node = comparisonType.Item1;
+				node = comparisonType.NE;
 				break;
 			case ADQLYaccProdP74:
-				node = comparisonType.Item3;
+				node = comparisonType.GE;
 				break;
 			case ADQLYaccProdP75:
-				node = comparisonType.Item5;
+				node = comparisonType.LE;
 				break;
 			case ADQLYaccProdP76:
-				node = comparisonType.Item2;
+				node = comparisonType.GT;
 				break;
 			case ADQLYaccProdP77:
-				node = comparisonType.Item4;
+				node = comparisonType.LT;
 				break;
 			case ADQLYaccProdP78:
 				node = reducedNode(0);
