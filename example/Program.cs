@@ -43,8 +43,26 @@ class Program
                 ds.ReadXml(Console.In);
                 new com.calnolia.ps.psdatafilelib.PSWriter().WriteDataSet(ds, Console.Out);
                 return 0;
+            case "adql":
+                // 001: a query parsed into the ADQL tree, printed back, and serialized as ADQL XML.
+                net.taltaza.adql.SqlParser sp = new net.taltaza.adql.SqlParser(new net.taltaza.adql.SqlLexer(new StringReader(args[1])));
+                sp.sql();
+                net.taltaza.adql.selectType st = sp.adqlb.GetSelectType();
+                Console.WriteLine(st.ToString());
+                new XmlSerializer(typeof(net.taltaza.adql.selectType)).Serialize(Console.Out, st);
+                Console.WriteLine();
+                return 0;
+            case "region":
+                // 001: a region string parsed, printed back, and serialized as STC region XML.
+                net.taltaza.region.RegionParser rp = new net.taltaza.region.RegionParser(new net.taltaza.region.RegionLexer(new StringReader(args[1])));
+                rp.region();
+                net.taltaza.region.regionType rt = rp.regionb.GetRegion();
+                Console.WriteLine(rt.ToString());
+                new XmlSerializer(rt.GetType()).Serialize(Console.Out, rt);
+                Console.WriteLine();
+                return 0;
         }
-        Console.Error.WriteLine("usage: example perf NAME < input | stc-circle RA DEC RADIUS | psdata < dataset.xml");
+        Console.Error.WriteLine("usage: example perf NAME < input | stc-circle RA DEC RADIUS | psdata < dataset.xml | adql QUERY | region REGION");
         return 2;
     }
 }

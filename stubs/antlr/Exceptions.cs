@@ -27,7 +27,7 @@ namespace antlr
 
         public override string ToString()
         {
-            return (fileName ?? "") + ":" + line + ":" + column + ": " + Message;
+            return (fileName == null ? "line " + line : fileName + ":" + line) + ":" + column + ": " + Message;
         }
     }
 

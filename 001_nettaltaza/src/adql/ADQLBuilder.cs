@@ -452,8 +452,10 @@ namespace net.taltaza.adql
             integerType itm = new integerType();
             itm.Value = long.Parse(sp.LT(1).getText());
             // LT(0) is the token before the number; a preceding "-" is taken as a unary minus and
-            // applied here, so "-5" is stored as -5.
-            if (sp.LT(0) != null && sp.LT(0).getText() != null && sp.LT(0).getText().CompareTo("-") == 0)
+            // applied here, so "-5" is stored as -5, unless it is the binary minus just stacked
+            // (stack top MINUS and no second "-" before it), as in "a - 5".
+            if (sp.LT(0) != null && sp.LT(0).getText() != null && sp.LT(0).getText().CompareTo("-") == 0
+                && !(stack.Count > 0 && binaryOperatorType.MINUS.Equals(stack[stack.Count - 1]) && sp.LT(-1).getText() != "-"))
                 itm.Value = itm.Value * -1;
             atm.Item = itm;
             stack.Add(atm);
@@ -572,7 +574,8 @@ namespace net.taltaza.adql
             realType rle = new realType();
             rle.Value = double.Parse(sp.LT(1).getText());
             // Same unary minus handling as for integers, but LT(0) is not checked for null here.
-            if (sp.LT(0).getText().CompareTo("-") == 0)
+            if (sp.LT(0).getText().CompareTo("-") == 0
+                && !(stack.Count > 0 && binaryOperatorType.MINUS.Equals(stack[stack.Count - 1]) && sp.LT(-1).getText() != "-"))
                 rle.Value = rle.Value * -1;
             atm.Item = rle;
             stack.Add(atm);

@@ -16,6 +16,7 @@ namespace net.taltaza.adql {
                         // A lone star is a complete item with no alias. It still reaches the
                         // builder call below, so a star is recorded like any other item.
                         match(STAR);
+                        if (0==inputState.guessing) { adqlb.StackStar(); }
                         break;
                     }
                     // These token types can begin a non-star item. The choice among them is made
