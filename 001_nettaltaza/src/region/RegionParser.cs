@@ -32,7 +32,7 @@ namespace net.taltaza.region
         /// <summary>Builds the region as the parse goes; GetRegion() gives the result.</summary>
         public RegionBuilder regionb;
 
-        public RegionParser(TokenStream lexer) : base(lexer, 1)
+        public RegionParser(TokenStream lexer) : base(lexer, 5)
         {
             tokenNames = tokenNames_;
             regionb = new RegionBuilder();
@@ -51,7 +51,14 @@ namespace net.taltaza.region
                         if (0 == inputState.guessing)
                             regionb.circle();
                         // J2000 takes RA, Dec and radius; cartesian takes x, y, z and radius.
-                        int count = (LA(1) == CARTESIAN) ? 4 : 3;
+                        // The lookahead picks the form before the builder reads the numbers.
+                        int count;
+                        if (LA(1) == J2000 && LA(2) == NUMBER && LA(3) == NUMBER && LA(4) == NUMBER)
+                            count = 3;
+                        else if (LA(1) == CARTESIAN && LA(2) == NUMBER && LA(3) == NUMBER && LA(4) == NUMBER && LA(5) == NUMBER)
+                            count = 4;
+                        else
+                            throw new NoViableAltException(LT(1), getFilename());
                         coords();
                         if (0 == inputState.guessing)
                             regionb.addCircleNums();
