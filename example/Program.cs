@@ -61,8 +61,17 @@ class Program
                 new XmlSerializer(rt.GetType()).Serialize(Console.Out, rt);
                 Console.WriteLine();
                 return 0;
+            case "adql-lalr":
+                // 007: a query parsed by the table-driven parser, printed back, and serialized as ADQL XML.
+                net.taltaza.adql.selectType lalr;
+                try { lalr = new teltelix.adql.parser.ADQLParser().Parse(args[1], false); }
+                catch (SSVParseLib.SSYaccException e) { Console.Error.WriteLine(e.Message); return 1; }
+                Console.WriteLine(lalr.ToString());
+                new XmlSerializer(typeof(net.taltaza.adql.selectType)).Serialize(Console.Out, lalr);
+                Console.WriteLine();
+                return 0;
         }
-        Console.Error.WriteLine("usage: example perf NAME < input | stc-circle RA DEC RADIUS | psdata < dataset.xml | adql QUERY | region REGION");
+        Console.Error.WriteLine("usage: example perf NAME < input | stc-circle RA DEC RADIUS | psdata < dataset.xml | adql QUERY | region REGION | adql-lalr QUERY");
         return 2;
     }
 }
