@@ -63,7 +63,7 @@ namespace teltelix.Cas.Output
 				DateTime now = DateTime.Now;
 				// Month and day are not zero-padded, so different dates can produce the same name.
 				string filename = "MyResult_" + now.Year + now.Month + now.Day;
-				switch(type)
+				switch(type.ToUpper())
 				{
 					case "DATASET":
 						filename += ".xml";

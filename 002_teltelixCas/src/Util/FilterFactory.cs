@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 using System.Data.SqlClient;
 using System.Collections;
 
-using teltelix.Cas.QueryTargetNames;
 using teltelix.Cas.Jobs;
 using teltelix.Cas.Servers;
 using teltelix.Cas.Users;
@@ -81,7 +80,7 @@ namespace teltelix.Cas.Util
                 qry = "N'' " + qry + " ''";
                 qry = "'execute " + target.Host
                                     + "." + target.Catalog
-                                    + ".dbo./ \n" + qry + "'";
+                                    + ".dbo.sp_executesql \n" + qry + "'";
                 qry = " OPENROWSET('SQLOLEDB','.';'" + mydbLogin + "';'"
                     + mydbPass + "'," + qry + ")";
 
@@ -433,7 +432,7 @@ namespace teltelix.Cas.Util
             qry = qry.Replace("'", "''");
             if (target.ToUpper().IndexOf(@"MYDB") == -1)
             {
-                return ("\r\ndeclare  @hn nchar;\r\nset @hn=host_name();\r\nexec spExecuteSql2 N'"
+                return ("\r\ndeclare  @hn nvarchar(128);\r\nset @hn=host_name();\r\nexec spExecuteSql2 N'"
                     + qry + "','CasJobs',@hn,'" + (ip ?? "").Replace("'", "''") + "','" + wsid + "'");
             }
             else

@@ -65,7 +65,70 @@ namespace teltelix.Cas.Util
 			return SqlHelper.ExecuteDataset(construct_connection_string(false), CommandType.Text, query, param_names, param_types, params_);
 		}
 
-		public static int nonselect_param(string query, string[] param_names, SqlDbType[] param_types, int[] param_sizes, object[] params_) 
+		public static DataSet select_param(string query, string[] param_names, SqlDbType[] param_types, int[] param_sizes, params object[] params_) 
+		{
+			return SqlHelper.ExecuteDataset(construct_connection_string(false), CommandType.Text, query, param_names, param_types, param_sizes, params_);
+		}
+
+		///<summary>
+		///runs a read query and returns the first column of the first row, null if there is no row
+		///</summary>
+		public static object scalar(string query) 
+		{
+			try 
+			{
+				return SqlHelper.ExecuteScalar(construct_connection_string(false), CommandType.Text, query);
+			}
+			catch (SqlException sqlEx) 
+			{
+				throw new Exception(Evaluate(sqlEx, false), sqlEx);
+			}
+		}
+
+		///<summary>
+		///runs a statement with the job's parameters on the write connection and returns the first
+		///column of the first row it selects (e.g. the id after an insert)
+		///</summary>
+		public static object scalar(SqlJob job, string query) 
+		{
+			try 
+			{
+				return SqlHelper.ExecuteScalar(construct_connection_string(true), CommandType.Text, query, SqlHelper.Parameters(job));
+			}
+			catch (SqlException sqlEx) 
+			{
+				throw new Exception(Evaluate(sqlEx, true), sqlEx);
+			}
+		}
+
+		///<summary>
+		///runs a non-select statement (insert, update, delete) with the job's parameters
+		///</summary>
+		public static int insert(SqlJob job, string query) 
+		{
+			try 
+			{
+				return SqlHelper.ExecuteNonQuery(construct_connection_string(true), CommandType.Text, query, SqlHelper.Parameters(job));
+			}
+			catch (SqlException sqlEx) 
+			{
+				throw new Exception(Evaluate(sqlEx, true), sqlEx);
+			}
+		}
+
+		public static DataSet select(SqlJob job, string query) 
+		{
+			try 
+			{
+				return SqlHelper.ExecuteDataset(construct_connection_string(false), CommandType.Text, query, SqlHelper.Parameters(job));
+			} 
+			catch (SqlException sqlEx) 
+			{
+				throw new Exception(Evaluate(sqlEx, false), sqlEx);
+			}
+		}
+
+		public static int nonselect_param(string query, string[] param_names, SqlDbType[] param_types, int[] param_sizes, params object[] params_) 
 		{
 			try 
 			{

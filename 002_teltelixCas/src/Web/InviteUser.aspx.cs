@@ -62,6 +62,8 @@ and (u.privileges not like '%admin%' or u.privileges is null)
 
         protected void LoadBoxes()
         {
+            for (int i = memberBox.Items.Count - 1; i >= 0; i--)
+                if (memberBox.Items[i].Selected) memberBox.Items.RemoveAt(i);
         }
 
 
@@ -132,7 +134,7 @@ and (u.privileges not like '%admin%' or u.privileges is null)
                 return;
             }
 
-            lmessage = Server.HtmlEncode(Request.Params["lmessage"]);
+            if (lmessage == null) lmessage = Server.HtmlEncode(Request.Params["lmessage"]);
         }
 
         protected void RemoveUsers(object asdf, System.EventArgs args)

@@ -130,6 +130,10 @@ namespace teltelix.Cas.Web
 				s.Push(" taskname like '%" + nameBox.Text.Replace("'", "''") + "%' ");
 			}
 
+			DateTime since;
+			if (DateTime.TryParse(sinceDdl.SelectedValue, out since))
+				s.Push(" timesubmit >= '" + since.ToString("yyyy-MM-ddTHH:mm:ss") + "'");
+
 			s.Push(" visibility = " + 0);
 			s.Push(" outputtype = 'QUERY' ");
 

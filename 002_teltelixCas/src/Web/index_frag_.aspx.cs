@@ -187,7 +187,7 @@ namespace teltelix.Cas.Web
 			if (targetDDL.Items.Count < 2)
 			{
 				CasServers cs = new CasServers();
-				Server[] s = cs.FindTargets( ID.SERVICE_ID, wsid);
+				Server[] s = cs.FindTargets( teltelix.Cas.Util.ID.SERVICE_ID, wsid);
 				targetDDL.Items.Add("MyDB");
 				foreach(Server srv in s) 
 				{
