@@ -33,9 +33,7 @@ class Program
                 circle.Center.Item = pos;
                 circle.Center.ItemElementName = edu.pelsalia.stc.ItemChoiceType5.Pos2Vector;
                 circle.Radius = double.Parse(args[3]);
-                Console.WriteLine(circle.ToString());
-                new XmlSerializer(typeof(edu.pelsalia.stc.circleType)).Serialize(Console.Out, circle);
-                Console.WriteLine();
+                Show(circle);
                 return 0;
             case "psdata":
                 // 006: a DataSet XML (with its inline schema) on standard input, written as a PS data file.
@@ -48,30 +46,32 @@ class Program
                 net.taltaza.adql.SqlParser sp = new net.taltaza.adql.SqlParser(new net.taltaza.adql.SqlLexer(new StringReader(args[1])));
                 sp.sql();
                 net.taltaza.adql.selectType st = sp.adqlb.GetSelectType();
-                Console.WriteLine(st.ToString());
-                new XmlSerializer(typeof(net.taltaza.adql.selectType)).Serialize(Console.Out, st);
-                Console.WriteLine();
+                Show(st);
                 return 0;
             case "region":
                 // 001: a region string parsed, printed back, and serialized as STC region XML.
                 net.taltaza.region.RegionParser rp = new net.taltaza.region.RegionParser(new net.taltaza.region.RegionLexer(new StringReader(args[1])));
                 rp.region();
                 net.taltaza.region.regionType rt = rp.regionb.GetRegion();
-                Console.WriteLine(rt.ToString());
-                new XmlSerializer(rt.GetType()).Serialize(Console.Out, rt);
-                Console.WriteLine();
+                Show(rt);
                 return 0;
             case "adql-lalr":
                 // 007: a query parsed by the table-driven parser, printed back, and serialized as ADQL XML.
                 net.taltaza.adql.selectType lalr;
                 try { lalr = new teltelix.adql.parser.ADQLParser().Parse(args[1], false); }
                 catch (SSVParseLib.SSYaccException e) { Console.Error.WriteLine(e.Message); return 1; }
-                Console.WriteLine(lalr.ToString());
-                new XmlSerializer(typeof(net.taltaza.adql.selectType)).Serialize(Console.Out, lalr);
-                Console.WriteLine();
+                Show(lalr);
                 return 0;
         }
         Console.Error.WriteLine("usage: example perf NAME < input | stc-circle RA DEC RADIUS | psdata < dataset.xml | adql QUERY | region REGION | adql-lalr QUERY");
         return 2;
+    }
+
+    // Prints what a library returned: its text, then its XML.
+    static void Show(object value)
+    {
+        Console.WriteLine(value.ToString());
+        new XmlSerializer(value.GetType()).Serialize(Console.Out, value);
+        Console.WriteLine();
     }
 }
