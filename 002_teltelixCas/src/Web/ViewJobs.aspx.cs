@@ -132,7 +132,7 @@ namespace teltelix.Cas.Web
 
 			DateTime since;
 			if (DateTime.TryParse(sinceDdl.SelectedValue, out since))
-				s.Push(" timesubmit >= '" + since.ToString("yyyy-MM-ddTHH:mm:ss") + "'");
+				s.Push(" timesubmit >= '" + since.ToString("yyyy-MM-dd HH:mm:ss") + "'");
 
 			s.Push(" visibility = " + 0);
 			s.Push(" outputtype = 'QUERY' ");
