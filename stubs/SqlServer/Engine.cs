@@ -69,9 +69,9 @@ namespace SqlServerStandIn
                 SqliteConnection c;
                 if (conns.TryGetValue(Catalog, out c)) return c;
                 if (Catalog != "master" && !Exists(Catalog)) throw NoDatabase(Catalog);
-                c = new SqliteConnection("Data Source=" + PathOf(Catalog) + ";Pooling=False");
+                c = new SqliteConnection("Data Source=" + PathOf(Catalog) + ";Pooling=False;Journal Mode=WAL");
                 c.Open();
-                Run(c, "PRAGMA busy_timeout=30000; PRAGMA journal_mode=WAL; " + string.Format(CrDate, "main"));
+                Run(c, "PRAGMA busy_timeout=30000; " + string.Format(CrDate, "main"));
                 conns[Catalog] = c;
                 attached[c] = new HashSet<string>();
                 return c;
@@ -230,6 +230,7 @@ namespace SqlServerStandIn
             catch (Exception e)
             {
                 failed = true;
+                if (Trace) Console.Error.WriteLine(e);
                 SqlError err = Map(e);
                 w.Error(err.Number, err.Message);
                 if (TranCount > 0) try { Transaction("rollback"); } catch (Exception) { }
@@ -294,7 +295,7 @@ namespace SqlServerStandIn
                 string db = Tok.Clean(st[2].Text);
                 if (!Regex.IsMatch(db, "^[A-Za-z0-9_]+$")) throw new SqlError(102, "Incorrect syntax near '" + db + "'.");
                 if (Exists(db)) throw new SqlError(1801, "Database '" + db + "' already exists. Choose a different database name.");
-                using (var c = new SqliteConnection("Data Source=" + PathOf(db) + ";Pooling=False"))
+                using (var c = new SqliteConnection("Data Source=" + PathOf(db) + ";Pooling=False;Journal Mode=WAL"))
                 {
                     c.Open();
                     Run(c, "PRAGMA journal_mode=WAL");
@@ -399,8 +400,9 @@ namespace SqlServerStandIn
                 else if (proc == "sp_executesql" && i >= 2) pars[pname ?? ("@p" + i)] = v;
             }
             if (stmt == null) throw new SqlError(214, "Procedure expects parameter '@statement' of type 'ntext/nchar/nvarchar'.");
+            // SET options made by the statement hold on the connection afterwards (the site runs a job's parts,
+            // such as "set showplan_all on" and the query, as separate calls on one connection)
             string saveCat = Catalog;
-            bool po = parseOnly, sp = showPlan;
             try
             {
                 if (cat != "" && !parseOnly && !showPlan)
@@ -413,8 +415,6 @@ namespace SqlServerStandIn
             finally
             {
                 Catalog = saveCat;
-                parseOnly = po;
-                showPlan = sp;
             }
         }
 
