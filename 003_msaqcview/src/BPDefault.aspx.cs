@@ -2,7 +2,7 @@ namespace ms.aq.cview {
 	using System;
 
 	public class BPDefault : System.Web.UI.Page {
-		public const string BPTABLE = "BPTABLE";
+		public const string BPTABLE = preview.BASETABLE;
 
 		protected string [] tables;
 		
@@ -10,6 +10,7 @@ namespace ms.aq.cview {
 			teltelix.Cas.Web.WebUtils.CheckLoggedIn(Session, Response, Request, false, "../");
 			// Later pages read the table name from here; it is null when the parameter is absent.
 			Session[BPTABLE] = Request.Params["tableName"];
+			tables = new ms.aq.cview.util.table_cube_interface((long)Session["USER"]).GetTables();
 		}
 		
 	}

@@ -61,6 +61,57 @@ ORDER BY sysobjects.name,syscolumns.colid
             return vdarr;
         }
 
+        /// <summary>
+        /// In a plain table each column is a dimension with one hierarchy named like it, so
+        /// "[D].[D]" names the hierarchy of column D.
+        /// </summary>
+        public VHierarchy GetHierarchy(string uid) {
+            VDimension vd = GetDimensionByName(common.debracket(common.UID2Tokens(uid)[0]));
+            foreach(VHierarchy vh in GetHierarchies(vd))
+                if(vh.UID == uid) return vh;
+            throw new Exception("Unknown hierarchy " + uid);
+        }
+
+        public VHierarchy[] GetHierarchies(VDimension vd) {
+            return new VHierarchy[] { new VHierarchy(vd.Name, vd, Hierarchy2Table(vd.UID, vd), object2vhtype((int)vd.Type)) };
+        }
+
+        /// <summary>
+        /// The members of a shallow hierarchy are the distinct values of its column.
+        /// </summary>
+        public VMember[] GetMembers(VHierarchy vh, int cap) {
+            DataTable dt = DistinctValues(vh.ParentDimension.Name, vh.TableMap, cap);
+            VMember[] vms = new VMember[dt.Rows.Count];
+            for(int i = 0; i < vms.Length; i++)
+                vms[i] = new VMember(dt.Rows[i][0].ToString(), vh, null);
+            return vms;
+        }
+
+        /// <summary>
+        /// A column of a plain table has no levels.
+        /// </summary>
+        public VLevel[] GetLevels(VHierarchy h) {
+            return new VLevel[0];
+        }
+
+        public VMember[] GetLevelMembers(VLevel l, int cap) {
+            DataTable dt = DistinctValues(l.ColumnMap, l.ParentHierarchy.TableMap, cap);
+            VMember[] vms = new VMember[dt.Rows.Count];
+            for(int i = 0; i < vms.Length; i++)
+                vms[i] = new VMember(dt.Rows[i][0].ToString(), null, l);
+            return vms;
+        }
+
+        private VDimension GetDimensionByName(string name) {
+            foreach(VDimension vd in GetDimensions())
+                if(vd.Name == name) return vd;
+            throw new Exception("Unknown column " + name);
+        }
+
+        private DataTable DistinctValues(string column, string table, int cap) {
+            return ExecuteQuery("SELECT DISTINCT TOP " + cap + " [" + column.Replace("]", "]]") + "] FROM [" + table.Replace("]", "]]") + "]").Tables[0];
+        }
+
         public string[] GetTables() {
             return new teltelix.Cas.Jobs.MyDBJobs().Tables(this.wsid);
         }

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="ms.aq.cview.plotstream" AutoEventWireup="false" %>
