@@ -213,6 +213,7 @@ namespace SqlServerStandIn
             if ((x = Regex.Match(m, @"^no such function: (.*)")).Success) return new SqlError(195, "'" + x.Groups[1].Value + "' is not a recognized built-in function name.");
             if ((x = Regex.Match(m, @"^(?:table|view) (.*) already exists")).Success) return new SqlError(2714, "There is already an object named '" + x.Groups[1].Value + "' in the database.");
             if (m.StartsWith("UNIQUE constraint failed")) return new SqlError(2627, "Violation of UNIQUE KEY constraint. Cannot insert duplicate key (" + m + ").");
+            if ((x = Regex.Match(m, @"^ambiguous column name: (.*)")).Success) return new SqlError(209, "Ambiguous column name '" + x.Groups[1].Value + "'.");
             if (m.StartsWith("incomplete input")) return new SqlError(102, "Incorrect syntax near the end of the batch.");
             return new SqlError(50000, m);
         }
@@ -516,7 +517,8 @@ namespace SqlServerStandIn
         void CreateFrom(string table, Result r)
         {
             var c = Conn;
-            var cols = r.Names.Select((n, i) => "[" + n + "] " + SqlType(r.Types[i]));
+            var cols = r.Names.Select((n, i) => "[" + n + "] " + (r.Decl != null && Types.KeepDecl(r.Decl[i], r.Types[i])
+                ? (Regex.IsMatch(r.Decl[i], "char|text", RegexOptions.IgnoreCase) ? r.Decl[i] + " COLLATE TSQL" : r.Decl[i]) : SqlType(r.Types[i])));
             Run(c, "CREATE TABLE " + table + " (" + string.Join(", ", cols) + ")");
             bool own = TranCount == 0;
             if (own) Run(c, "BEGIN");
@@ -569,7 +571,7 @@ namespace SqlServerStandIn
             int n = rd.FieldCount;
             var r = new Result { Names = new string[n] };
             var decl = new string[n];
-            for (int i = 0; i < n; i++) { r.Names[i] = rd.GetName(i); decl[i] = rd.GetDataTypeName(i) ?? ""; }
+            for (int i = 0; i < n; i++) { r.Names[i] = rd.GetName(i) == Sql.NoName ? "" : rd.GetName(i); decl[i] = rd.GetDataTypeName(i) ?? ""; }
             while (rd.Read())
             {
                 var row = new object[n];
@@ -577,6 +579,7 @@ namespace SqlServerStandIn
                 r.Rows.Add(row);
             }
             r.Types = Types.Choose(decl, r.Rows);
+            r.Decl = decl;
             r.Long = decl.Select(d => { d = d.ToLowerInvariant(); return d.Contains("text") || d.Contains("2147483647") ? (d.StartsWith("n") ? 2 : 1) : 0; }).ToArray();
             return r;
         }
@@ -654,6 +657,12 @@ namespace SqlServerStandIn
             if (v is bool) return (bool)v ? 1L : 0L;
             if (v is decimal) return (double)(decimal)v;
             return v;
+        }
+
+        /// <summary>SELECT ... INTO keeps a source column's declared type when the result type came from it.</summary>
+        public static bool KeepDecl(string decl, ColType t)
+        {
+            return decl != "" && decl.ToLowerInvariant() != "integer" && FromDecl(decl) == t;
         }
 
         static bool Integral(object v) { return v is long || v is int || v is short || v is byte || v is bool; }

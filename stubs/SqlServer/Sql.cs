@@ -272,6 +272,7 @@ namespace SqlServerStandIn
                 if (t[i].Is("with") && t[i + 1].Kind == K.Open && t[i + 2].Is("nolock")) t.RemoveRange(i, Match(t, i + 1) - i + 1);
             for (int i = t.Count - 1; i >= 0; i--)
                 if (t[i].Is("select")) SelectList(t, i);
+            Unnamed(t);
             DerivedColumns(t);
             for (int i = t.Count - 1; i >= 0; i--)
                 if (t[i].Is("select")) Top(t, i);
@@ -361,6 +362,31 @@ namespace SqlServerStandIn
                     t.Insert(b, name);
                     t.Insert(b, new Tok(new List<string> { "as" }));
                     t.RemoveRange(a, 2);
+                }
+            }
+        }
+
+        public const string NoName = "__noname";
+
+        /// <summary>Result columns of expressions without an alias have no name in SQL Server (SQLite names them by their text).</summary>
+        static void Unnamed(List<Tok> t)
+        {
+            int depth = 0;
+            for (int i = t.Count - 1; i >= 0; i--)
+            {
+                if (t[i].Kind == K.Close) depth++;
+                else if (t[i].Kind == K.Open) depth--;
+                if (depth != 0 || !t[i].Is("select")) continue;
+                int from = AfterSelectHead(t, i), to = ListEnd(t, from);
+                var items = Items(t, from, to);
+                for (int k = items.Count - 1; k >= 0; k--)
+                {
+                    int a = items[k][0], b = items[k][1], n = b - a;
+                    if (n <= 0 || (n == 1 && (t[a].Kind == K.Word || t[a].Is("*")))) continue;
+                    Tok last = t[b - 1], prev = t[b - 2];
+                    if (n >= 2 && (last.Kind == K.Word || last.Kind == K.Str) && (prev.Is("as") || (prev.Kind != K.Op && prev.Kind != K.Comma && !(last.Low != null && Keyword(last.Low)))))
+                        continue;
+                    t.Insert(b, new Tok(K.Raw, "as " + NoName));
                 }
             }
         }

@@ -18,6 +18,7 @@ namespace SqlServerStandIn
         public string[] Names;
         public ColType[] Types;
         public List<object[]> Rows = new List<object[]>();
+        public string[] Decl; // declared types of the columns the values come from ("" for expressions)
         public int[] Long; // 2: ntext or nvarchar(max), 1: text or varchar(max) (SET TEXTSIZE cuts them), 0: other
     }
 
