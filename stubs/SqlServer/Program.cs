@@ -92,6 +92,29 @@ namespace SqlServerStandIn
         }
     }
 
+    [SqliteFunction(Name = "tsql_left", Arguments = 2, FuncType = FunctionType.Scalar)]
+    class Left : SqliteFunction
+    {
+        public override object Invoke(object[] a)
+        {
+            if (a[0] == null || a[0] is DBNull || a[1] == null || a[1] is DBNull) return null;
+            string s = Types.ToText(a[0]);
+            return s.Substring(0, Math.Max(0, Math.Min(s.Length, Convert.ToInt32(a[1]))));
+        }
+    }
+
+    [SqliteFunction(Name = "tsql_right", Arguments = 2, FuncType = FunctionType.Scalar)]
+    class Right : SqliteFunction
+    {
+        public override object Invoke(object[] a)
+        {
+            if (a[0] == null || a[0] is DBNull || a[1] == null || a[1] is DBNull) return null;
+            string s = Types.ToText(a[0]);
+            int n = Math.Max(0, Math.Min(s.Length, Convert.ToInt32(a[1])));
+            return s.Substring(s.Length - n);
+        }
+    }
+
     [SqliteFunction(Name = "square", Arguments = 1, FuncType = FunctionType.Scalar)]
     class Square : SqliteFunction
     {

@@ -452,7 +452,7 @@ namespace SqlServerStandIn
         }
 
         static readonly Dictionary<string, string> Renamed = new Dictionary<string, string> {
-            { "isnull", "ifnull" }, { "log", "ln" }, { "atn2", "atan2" }, { "ceiling", "ceil" } };
+            { "isnull", "ifnull" }, { "log", "ln" }, { "atn2", "atan2" }, { "ceiling", "ceil" }, { "left", "tsql_left" }, { "right", "tsql_right" } };
 
         static void Functions(List<Tok> t, Session session)
         {
@@ -479,7 +479,7 @@ namespace SqlServerStandIn
                 else if (f == "getutcdate") { t.RemoveRange(i, close - i + 1); t.Insert(i, Raw("(strftime('%Y-%m-%d %H:%M:%f','now'))")); }
                 else if (f == "host_name") { t.RemoveRange(i, close - i + 1); t.Insert(i, new Tok(K.Str, session.HostName)); }
                 else if (f == "scope_identity") { t.RemoveRange(i, close - i + 1); t.Insert(i, Raw("last_insert_rowid()")); }
-                else if ((f == "datepart" || f == "datediff" || f == "dateadd" || f == "datename") && t[i + 2].Kind == K.Word)
+                else if ((f == "datepart" || f == "datediff" || f == "dateadd") && t[i + 2].Kind == K.Word)
                 {
                     t[i + 2] = new Tok(K.Str, t[i + 2].Text.ToLowerInvariant());
                     var args = Items(t, i + 2, close);

@@ -209,7 +209,8 @@ namespace SqlServerStandIn
                     {
                         int len = Byte();
                         if (len == 0) return null;
-                        int days = Bytes(3).Length > 0 ? b[Pos - 3] | (b[Pos - 2] << 8) | (b[Pos - 1] << 16) : 0;
+                        int days = b[Pos] | (b[Pos + 1] << 8) | (b[Pos + 2] << 16);
+                        Pos += 3;
                         return new DateTime(1, 1, 1).AddDays(days);
                     }
                 case 0x29: case 0x2A: case 0x2B:
@@ -379,7 +380,6 @@ namespace SqlServerStandIn
                     w.Byte(0xFF); w.Bytes(data);
                     break;
                 case 0x10: // LOGIN7
-                    var r = new TdsReader(msg, 0);
                     packetSize = Math.Max(512, Math.Min(32767, BitConverter.ToInt32(msg, 8)));
                     Func<int, string> field = o => Encoding.Unicode.GetString(msg, BitConverter.ToUInt16(msg, o), 2 * BitConverter.ToUInt16(msg, o + 2));
                     try
