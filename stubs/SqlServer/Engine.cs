@@ -18,11 +18,12 @@ namespace SqlServerStandIn
         public static string DataDir;
         public static bool Trace = Environment.GetEnvironmentVariable("SQLSTANDIN_TRACE") == "1";
         public string Catalog = "master", HostName = "", User = "";
+        string loginCatalog = "master";
         public int TranCount;
         Dictionary<string, SqliteConnection> conns = new Dictionary<string, SqliteConnection>();
         Dictionary<SqliteConnection, HashSet<string>> attached = new Dictionary<SqliteConnection, HashSet<string>>();
         SqliteConnection tranConn;
-        bool parseOnly, showPlan;
+        bool parseOnly, showPlan, noCount;
         int textSize, rowsets;
         TokenWriter w;
         int doneTok;
@@ -45,14 +46,15 @@ namespace SqlServerStandIn
             User = user;
             HostName = host;
             if (db != "" && db.ToLowerInvariant() != "master" && !Exists(db)) throw new SqlError(4060, "Cannot open database \"" + db + "\" requested by the login. The login failed.");
-            Catalog = db == "" ? "master" : db.ToLowerInvariant();
+            Catalog = loginCatalog = db == "" ? "master" : db.ToLowerInvariant();
         }
 
         /// <summary>A pooled connection taken again (sp_reset_connection): options back to their defaults.</summary>
         public void Reset()
         {
-            parseOnly = showPlan = false;
+            parseOnly = showPlan = noCount = false;
             textSize = 0;
+            Catalog = loginCatalog;
             if (TranCount > 0) try { Transaction("rollback"); } catch (Exception) { }
         }
 
@@ -270,6 +272,7 @@ namespace SqlServerStandIn
 
         void Count(int n)
         {
+            if (noCount) n = -1;
             if (capture == null) w.Done(doneTok, n >= 0 ? 0x11 : 0x01, n >= 0 ? 0xC3 : 0, Math.Max(n, 0));
         }
 
@@ -364,6 +367,7 @@ namespace SqlServerStandIn
             {
                 case "parseonly": parseOnly = on; break;
                 case "showplan_all": case "showplan_text": showPlan = on; break;
+                case "nocount": noCount = on; break;
                 case "textsize": textSize = st.Count > 2 ? Math.Max(0, int.Parse(st[2].Text)) : 0; break;
             }
             Count(-1);

@@ -115,6 +115,28 @@ namespace SqlServerStandIn
         }
     }
 
+    /// <summary>avg as SQL Server gives it: an integer for integers, truncated.</summary>
+    [SqliteFunction(Name = "tsql_avg", Arguments = 1, FuncType = FunctionType.Aggregate)]
+    class Avg : SqliteFunction
+    {
+        public override void Step(object[] a, int step, ref object context)
+        {
+            if (a[0] == null || a[0] is DBNull) return;
+            var sum = context as double[] ?? new double[3];
+            sum[0] += Convert.ToDouble(a[0]);
+            sum[1]++;
+            if (!(a[0] is long)) sum[2] = 1;
+            context = sum;
+        }
+
+        public override object Final(object context)
+        {
+            var sum = context as double[];
+            if (sum == null) return null;
+            return sum[2] == 0 ? (object)(long)Math.Truncate(sum[0] / sum[1]) : sum[0] / sum[1];
+        }
+    }
+
     [SqliteFunction(Name = "square", Arguments = 1, FuncType = FunctionType.Scalar)]
     class Square : SqliteFunction
     {

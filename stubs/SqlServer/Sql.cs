@@ -452,7 +452,7 @@ namespace SqlServerStandIn
         }
 
         static readonly Dictionary<string, string> Renamed = new Dictionary<string, string> {
-            { "isnull", "ifnull" }, { "log", "ln" }, { "atn2", "atan2" }, { "ceiling", "ceil" }, { "left", "tsql_left" }, { "right", "tsql_right" } };
+            { "isnull", "ifnull" }, { "log", "ln" }, { "atn2", "atan2" }, { "ceiling", "ceil" }, { "left", "tsql_left" }, { "right", "tsql_right" }, { "avg", "tsql_avg" } };
 
         static void Functions(List<Tok> t, Session session)
         {
