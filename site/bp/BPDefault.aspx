@@ -30,7 +30,7 @@ var ptm = {
 	}
 };
 
-// sm keeps the axes: the drop-down lists them, the selected one shows its pane
+// sm keeps the axes: the drop-down lists them and brings the chosen one into view
 var sm = {
 	count: 0, ddl: null, sub: null,
 	Reset: function(ddl, sub) { sm.ddl = byId(ddl); sm.sub = byId(sub); sm.count = 0; sm.sub.innerHTML = ''; sm.ddl.options.length = 1; },
@@ -44,13 +44,7 @@ var sm = {
 		ceb.ReToggleAll();
 		sm.SetSelected(prefix);
 	},
-	SetSelected: function(prefix) {
-		sm.ddl.value = prefix;
-		for (var i = 0; i < sm.ddl.options.length; i++) {
-			var v = sm.ddl.options[i].value;
-			byId(v + '_pane').style.display = v == prefix ? '' : 'none';
-		}
-	}
+	SetSelected: function(prefix) { sm.ddl.value = prefix; byId(prefix).scrollIntoView(); }
 };
 
 // ceb keeps one chosen column per axis and sends each change to preview.aspx
