@@ -138,6 +138,22 @@ namespace SqlServerStandIn
             return schema == "main" ? obj : schema + "." + obj;
         }
 
+        HashSet<string> textColumns;
+
+        /// <summary>Whether a column of that name is declared as text in a table of the catalogs in use.</summary>
+        public bool TextColumn(string name)
+        {
+            if (textColumns == null)
+            {
+                textColumns = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                foreach (string schema in new[] { "main" }.Concat(attached[Conn].Select(a => "\"" + a + "\"")))
+                    foreach (object[] c in Query("select c.name from " + schema + ".sqlite_master m, pragma_table_info(m.name, '" + schema.Trim('"') +
+                        "') c where m.type in ('table','view') and (c.type like '%char%' or c.type like '%text%')", new Dictionary<string, object>()).Rows)
+                        textColumns.Add(c[0].ToString());
+            }
+            return textColumns.Contains(name);
+        }
+
         static readonly string[][] SysTypes = {
             new[] { "tinyint", "48", "1" }, new[] { "smallint", "52", "2" }, new[] { "int", "56", "4" }, new[] { "real", "59", "4" },
             new[] { "money", "60", "8" }, new[] { "datetime", "61", "8" }, new[] { "float", "62", "8" }, new[] { "text", "35", "16" },
@@ -437,6 +453,7 @@ namespace SqlServerStandIn
             try
             {
                 string text = Sql.Text(st, 0, st.Count);
+                textColumns = null;
                 st = OpenRowsets(st, temps);
                 Tok into = null;
                 if (st[0].Is("select"))

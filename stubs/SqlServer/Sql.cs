@@ -277,7 +277,7 @@ namespace SqlServerStandIn
             for (int i = t.Count - 1; i >= 0; i--)
                 if (t[i].Is("select")) Top(t, i);
             Functions(t, session);
-            Concat(t);
+            Concat(t, session.TextColumn);
             var sb = new StringBuilder();
             for (int i = 0; i < t.Count; i++)
             {
@@ -538,10 +538,13 @@ namespace SqlServerStandIn
         static readonly HashSet<string> StringFunctions = new HashSet<string> {
             "rtrim", "ltrim", "trim", "upper", "lower", "substring", "substr", "replace", "char", "nchar", "left", "right" };
 
-        static bool Stringy(List<Tok> t, int i, bool before)
+        static bool Stringy(List<Tok> t, int i, bool before, Func<string, bool> textColumn)
         {
             if (i < 0 || i >= t.Count) return false;
             if (t[i].Kind == K.Str) return true;
+            if (t[i].Kind == K.Word && !(t[i].Low != null && Keyword(t[i].Low)) && !(i + 1 < t.Count && t[i + 1].Kind == K.Open)
+                && textColumn(Tok.Clean(t[i].Parts[t[i].Parts.Count - 1])))
+                return true;
             if (before && t[i].Kind == K.Close)
             {
                 int depth = 0, o = i;
@@ -561,8 +564,9 @@ namespace SqlServerStandIn
             return false;
         }
 
-        /// <summary>String '+' becomes '||': in a run of '+' where one operand is text, all of them do.</summary>
-        static void Concat(List<Tok> t)
+        /// <summary>String '+' becomes '||': in a run of '+' where one operand is text (a literal, a text function or
+        /// cast, or a column declared as text in the catalog), all of them do.</summary>
+        static void Concat(List<Tok> t, Func<string, bool> textColumn)
         {
             for (int i = 0; i < t.Count; i++)
             {
@@ -582,7 +586,7 @@ namespace SqlServerStandIn
                         if (t[j].Is("+")) run.Add(j);
                     }
                 }
-                if (run.Any(p => Stringy(t, p - 1, true) || Stringy(t, p + 1, false)))
+                if (run.Any(p => Stringy(t, p - 1, true, textColumn) || Stringy(t, p + 1, false, textColumn)))
                     foreach (int p in run) t[p] = new Tok(K.Op, "||");
                 i = run[run.Count - 1];
             }
