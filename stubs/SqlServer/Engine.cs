@@ -111,7 +111,7 @@ namespace SqlServerStandIn
         }
 
         /// <summary>Writes a (multi-part) name as SQLite needs it: [server].db.owner.obj → db.obj, owner.obj → obj.</summary>
-        public string ResolveName(Tok x, Tok next, Tok prev)
+        public string ResolveName(Tok x, Tok next)
         {
             var p = x.Parts;
             string db = null, obj;
@@ -474,7 +474,7 @@ namespace SqlServerStandIn
                 if (into != null)
                 {
                     Result r = Query(sql, vars);
-                    string table = ResolveName(into, null, null);
+                    string table = ResolveName(into, null);
                     CreateFrom(table, r);
                     Created(table);
                     Count(r.Rows.Count);
@@ -486,7 +486,7 @@ namespace SqlServerStandIn
                     if (rd.FieldCount > 0) Emit(Read(rd));
                     else Count(rd.RecordsAffected);
                 }
-                if (st[0].Is("create") && st.Count > 2 && st[1].Is("table")) Created(ResolveName(st[2], null, null));
+                if (st[0].Is("create") && st.Count > 2 && st[1].Is("table")) Created(ResolveName(st[2], null));
             }
             finally
             {

@@ -179,7 +179,7 @@ namespace SqlServerStandIn
                 case "select":
                     if (prev == "union" || prev == "all" || prev == "except" || prev == "intersect") return false;
                     if (first == "insert") return cur.Exists(x => x.Is("values"));
-                    return first != "create" && first != "with" && first != "exec" && first != "execute";
+                    return first != "with" && !(first == "create" && cur.Count > 1 && cur[1].Is("view"));
                 case "set":
                     return !(first == "update" && !cur.Exists(x => x.Is("set")));
                 case "exec": case "execute":
@@ -282,7 +282,7 @@ namespace SqlServerStandIn
             for (int i = 0; i < t.Count; i++)
             {
                 Tok x = t[i];
-                string s = x.Kind == K.Word ? session.ResolveName(x, i + 1 < t.Count ? t[i + 1] : null, i > 0 ? t[i - 1] : null) : x.ToString();
+                string s = x.Kind == K.Word ? session.ResolveName(x, i + 1 < t.Count ? t[i + 1] : null) : x.ToString();
                 sb.Append(i > 0 ? " " : "").Append(s);
             }
             return sb.ToString();
