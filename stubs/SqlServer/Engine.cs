@@ -318,7 +318,6 @@ namespace SqlServerStandIn
                 using (var c = new SqliteConnection("Data Source=" + PathOf(db) + ";Pooling=False;Journal Mode=WAL"))
                 {
                     c.Open();
-                    Run(c, "PRAGMA journal_mode=WAL");
                 }
             }
             else if (k0 == "drop")
