@@ -34,6 +34,13 @@ until (exec 3<>/dev/tcp/127.0.0.1/$SQL_PORT) 2>/dev/null; do
     sleep 0.2
 done
 
+# SMTP stand-in: listens on port 25 (the port Mono's System.Web.Mail uses) of web.config's Mail.SMTP address and
+# stores each message as a file in $MAIL_DATA.
+SMTP_ADDR=$(sed -n 's/.*key="Mail.SMTP" value="\([^"]*\)".*/\1/p' site/web.config | head -1)
+MAIL_DATA=${MAIL_DATA:-$ROOT/stubs/Smtp/mail}
+mono stubs/Smtp/bin/Debug/net48/Smtp.exe "$SMTP_ADDR" 25 "$MAIL_DATA" &
+PIDS="$PIDS $!"
+
 if (exec 3<>/dev/tcp/127.0.0.1/$PORT) 2>/dev/null; then echo "port $PORT is in use" >&2; exit 1; fi
 cd site
 MONO_IOMAP=all MONO_PATH=$XSP mono "$XSP/xsp4.exe" --address 127.0.0.1 --port "$PORT" --nonstop &
