@@ -1,0 +1,131 @@
+using System;
+using System.Data;
+using NUnit.Framework;
+using teltelix.Cas.Jobs;
+using teltelix.Cas.Servers;
+using teltelix.Cas.Users;
+using teltelix.Cas.Util;
+
+// The jobs that live on the database, through the classes as the site and its web services join them, on the
+// seeded databases: service account 1, user 2 "demo" (password "demo"), targets SAMPLE and MyDB with queues 1
+// and 500, and the sample catalog's table objects (12 rows, two of type QSO).
+[TestFixture]
+public class CasDbTest
+{
+    const long DEMO = 2;
+    static long other;
+
+    [OneTimeSetUp]
+    public void MakeSecondUser()
+    {
+        if (other == 0) other = new CasUsers().CreateAccount(1, "other", "Other", "other@localhost", "pw", "", 0, 1);
+    }
+
+    [Test]
+    public void SignInLooksUpTheSeededUserAndRefusesAWrongPassword()
+    {
+        Assert.AreEqual(DEMO, new CasUsers().GetWebServiceId("demo", "demo"));
+        Assert.AreEqual(DEMO, new CasUsers().GetWebServiceId("DEMO@localhost", "demo"));
+        Assert.AreEqual(-1L, new CasUsers().GetWebServiceId("demo", "wrong"));
+        teltelix.Cas.Services.Users.Authenticate(DEMO, "demo");
+        Assert.Throws<CasJobsException>(() => teltelix.Cas.Services.Users.Authenticate(DEMO, "wrong"));
+        Assert.IsTrue(new CasUsers().HasPrivilege(1, PRIVS.ADMIN));
+        Assert.Throws<CasJobsException>(() => new CasUsers().HasPrivilege(DEMO, PRIVS.ADMIN));
+    }
+
+    [Test]
+    public void QuickQueryOnTheSampleCatalogReturnsRowsAndFinishesItsJob()
+    {
+        DataSet ds = new CasJobs().SubmitShortJob(DEMO, "select name from objects where type = 'qso' order by objid", "SAMPLE", "quick qso", 0);
+        Assert.AreEqual(2, ds.Tables[0].Rows.Count);
+        Assert.AreEqual("Elmar QSO", ds.Tables[0].Rows[0]["name"]);
+        Job job = new CasJobs().FindJob(DEMO, "taskname = 'quick qso'")[0];
+        Assert.AreEqual((int)Status.Finished, job.Status);
+        Assert.AreEqual(2L, job.Rows);
+        Assert.AreEqual("SAMPLE_Q1", job.HostIP.Trim());
+    }
+
+    [Test]
+    public void QuickQueryFailureMarksItsJobFailed()
+    {
+        Assert.Throws<Exception>(() => new CasJobs().SubmitShortJob(DEMO, "select nosuchcolumn from objects", "SAMPLE", "quick bad", 0));
+        Job job = new CasJobs().FindJob(DEMO, "taskname = 'quick bad'")[0];
+        Assert.AreEqual((int)Status.Failed, job.Status);
+        StringAssert.Contains("nosuchcolumn", job.Message);
+    }
+
+    [Test]
+    public void SelectIntoMyDBThenReadItBack()
+    {
+        CasJobs cj = new CasJobs();
+        cj.SubmitShortJob(DEMO, "select objid, name into mydb.quasars from objects where type = 'QSO'", "SAMPLE", "into mydb", 0);
+        Assert.AreEqual("quasars", cj.FindJob(DEMO, "taskname = 'into mydb'")[0].Created_Table);
+        DataSet ds = cj.SubmitShortJob(DEMO, "select name from quasars order by objid desc", "MyDB", "read mydb", 0);
+        Assert.AreEqual(2, ds.Tables[0].Rows.Count);
+        Assert.AreEqual("Halden QSO", ds.Tables[0].Rows[0][0]);
+    }
+
+    [Test]
+    public void MyDBTablesAreListedAndDropped()
+    {
+        new CasJobs().SubmitShortJob(DEMO, "create table dropme (a int)", "MyDB", "create dropme", 0);
+        MyDBJobs m = new MyDBJobs();
+        CollectionAssert.Contains(m.Tables(DEMO), "dropme");
+        m.DeleteTables(DEMO, "dropme", ',');
+        CollectionAssert.DoesNotContain(m.Tables(DEMO), "dropme");
+    }
+
+    [Test]
+    public void LongJobIsQueuedFoundAndCancelled()
+    {
+        CasJobs cj = new CasJobs();
+        long id = cj.SubmitJob(DEMO, "select objid into mydb.later from objects", "SAMPLE", "long one", 1, 0);
+        Job job = cj.FindJob(DEMO, "jobid = " + id)[0];
+        Assert.AreEqual((int)Status.Ready, job.Status);
+        Assert.AreEqual(500, job.Estimate);
+        Assert.AreEqual("later", job.Created_Table);
+        Assert.AreEqual(0, cj.StatusJob(DEMO, id));
+
+        DataSet page = cj.FindJobWithStatusDataSet(DEMO, 50, 0, null, "", false, -1);
+        Assert.AreEqual(1, page.Tables[0].Select("jobid = " + id).Length);
+
+        Assert.Throws<Exception>(() => cj.CancelJob(other, id));
+        cj.CancelJob(DEMO, id);
+        Assert.AreEqual((int)Status.Cancelling, cj.StatusJob(DEMO, id));
+        StringAssert.Contains("Cancelling", cj.getStatusHTML(DEMO, (int)Status.Cancelling));
+    }
+
+    [Test]
+    public void ServerAndQueueChoice()
+    {
+        CasServers s = new CasServers();
+        Assert.AreEqual("SAMPLE_Q1", s.ClosestQueue(1, DEMO, "SAMPLE", 1).Name);
+        Assert.AreEqual("SAMPLE_Q500", s.ClosestQueue(1, DEMO, "sample", 100).Name);
+        Assert.AreEqual("SAMPLE_Q500", s.ClosestQueue(1, DEMO, "SAMPLE", 900).Name);
+        StringAssert.Contains("'NOPE' does not exist", Assert.Catch(() => s.ClosestQueue(1, DEMO, "NOPE", 1)).Message);
+        Server[] two = s.GetTwoLowestQueues(DEMO, "MyDB");
+        Assert.AreEqual(new[] { 1, 500 }, new[] { two[0].Queue, two[1].Queue });
+        Assert.IsTrue(s.IsInLowestQueue(DEMO, 1, "SAMPLE"));
+        Assert.IsFalse(s.IsInLowestQueue(DEMO, 60, "SAMPLE"));
+        Server[] listed = new CasJobs().ListServers(DEMO);
+        Assert.AreEqual(4, listed.Length);
+        Assert.IsNull(listed[0].Pass);
+    }
+
+    [Test]
+    public void GroupsAreCreatedAndMembersInvitedAndRemoved()
+    {
+        CasGroups g = new CasGroups();
+        g.CreateGroup(DEMO, "observers", "watch the sky");
+        Group mine = Array.Find(g.FindGroups(DEMO, true), x => x.Name == "observers");
+        Assert.AreEqual("demo", mine.AdminID);
+        Assert.IsTrue(g.GetGroupByID(DEMO, mine.GID).UserIsMember);
+
+        Assert.Throws<CasJobsException>(() => g.InviteUser(other, DEMO, mine.GID));
+        g.InviteUser(DEMO, other, mine.GID);
+        Assert.Throws<CasJobsException>(() => g.InviteUser(DEMO, other, mine.GID));
+        Assert.IsFalse(g.GetGroupByID(other, mine.GID).UserIsMember);
+        g.RemoveUser(DEMO, other, mine.GID);
+        g.InviteUser(DEMO, other, mine.GID);
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using NUnit.Framework;
+
+// Starts the SQL Server stand-in (stubs/SqlServer) on a free port with a fresh data folder, seeded from
+// 002_teltelixCas/sql, and points the control database's connection strings of App.config at it; the other
+// databases are reached through the seeded rows (mydbhosts, servers), which the stand-in points at its port.
+[SetUpFixture]
+public class DbFixture
+{
+    Process server;
+    string data;
+
+    [OneTimeSetUp]
+    public void Start()
+    {
+        string dir = TestContext.CurrentContext.TestDirectory;
+        string root = dir;
+        while (!File.Exists(Path.Combine(root, "main.sln"))) root = Path.GetDirectoryName(root);
+
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+
+        data = Path.Combine(Path.GetTempPath(), "casdb-" + Guid.NewGuid().ToString("N"));
+        ProcessStartInfo psi = new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\" \"{3}\"",
+            Path.Combine(dir, "SqlServer.exe"), port, data, Path.Combine(root, "002_teltelixCas", "sql")));
+        psi.UseShellExecute = false;
+        psi.RedirectStandardOutput = true;
+        server = Process.Start(psi);
+        string line;
+        while ((line = server.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
+        if (line == null) throw new Exception("the SQL Server stand-in did not start");
+        new Thread(() => server.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
+
+        string cs = "Data Source=127.0.0.1," + port + ";Initial Catalog=casjobs;User ID=casjobs;Password=casjobs;";
+        // Mono keeps the connection strings writable (and does not re-read a saved file on RefreshSection)
+        ConfigurationManager.ConnectionStrings["WriteTargetProd"].ConnectionString = cs;
+        ConfigurationManager.ConnectionStrings["SchemaTargetProd"].ConnectionString = cs;
+    }
+
+    [OneTimeTearDown]
+    public void Stop()
+    {
+        if (server != null && !server.HasExited) server.Kill();
+        if (server != null) server.WaitForExit(5000);
+        if (data != null && Directory.Exists(data)) Directory.Delete(data, true);
+    }
+}
