@@ -13,12 +13,12 @@ using teltelix.Cas.Util;
 public class CasDbTest
 {
     const long DEMO = 2;
-    static long other;
+    long other;
 
     [OneTimeSetUp]
     public void MakeSecondUser()
     {
-        if (other == 0) other = new CasUsers().CreateAccount(1, "other", "Other", "other@localhost", "pw", "", 0, 1);
+        other = new CasUsers().CreateAccount(1, "other", "Other", "other@localhost", "pw", "", 0, 1);
     }
 
     [Test]
@@ -55,6 +55,16 @@ public class CasDbTest
     }
 
     [Test]
+    public void SyntaxCheckAndPlan()
+    {
+        CasJobs cj = new CasJobs();
+        Assert.IsNull(cj.CheckSyntax(DEMO, "select name from objects", "SAMPLE"));
+        StringAssert.Contains("Incorrect syntax", cj.CheckSyntax(DEMO, "select name frm objects where", "SAMPLE"));
+        DataTable plan = cj.GetPlan(DEMO, "SAMPLE", "select name into mydb.x from objects").Tables[0];
+        Assert.AreEqual("select name from objects", plan.Rows[0]["StmtText"].ToString().Trim());
+    }
+
+    [Test]
     public void SelectIntoMyDBThenReadItBack()
     {
         CasJobs cj = new CasJobs();
@@ -68,10 +78,13 @@ public class CasDbTest
     [Test]
     public void MyDBTablesAreListedAndDropped()
     {
-        new CasJobs().SubmitShortJob(DEMO, "create table dropme (a int)", "MyDB", "create dropme", 0);
+        new CasJobs().SubmitShortJob(DEMO, "create table dropme (a int); insert into dropme values (7)", "MyDB", "create dropme", 0);
         MyDBJobs m = new MyDBJobs();
         CollectionAssert.Contains(m.Tables(DEMO), "dropme");
-        m.DeleteTables(DEMO, "dropme", ',');
+        CasTable t = Array.Find(m.TableDetails(DEMO, "MyDB"), x => x.Name == "dropme");
+        Assert.AreEqual(1L, t.Rows);
+        Assert.AreEqual(DateTime.Today, new DateTime(t.Date).Date);
+        m.DeleteTables(DEMO, "dropme\n", '\n');
         CollectionAssert.DoesNotContain(m.Tables(DEMO), "dropme");
     }
 
@@ -85,6 +98,7 @@ public class CasDbTest
         Assert.AreEqual(500, job.Estimate);
         Assert.AreEqual("later", job.Created_Table);
         Assert.AreEqual(0, cj.StatusJob(DEMO, id));
+        CollectionAssert.Contains(new TableJobs().GetPendingTablesList(DEMO), "later");
 
         DataSet page = cj.FindJobWithStatusDataSet(DEMO, 50, 0, null, "", false, -1);
         Assert.AreEqual(1, page.Tables[0].Select("jobid = " + id).Length);
@@ -92,6 +106,7 @@ public class CasDbTest
         Assert.Throws<Exception>(() => cj.CancelJob(other, id));
         cj.CancelJob(DEMO, id);
         Assert.AreEqual((int)Status.Cancelling, cj.StatusJob(DEMO, id));
+        CollectionAssert.DoesNotContain(new TableJobs().GetPendingTablesList(DEMO), "later");
         StringAssert.Contains("Cancelling", cj.getStatusHTML(DEMO, (int)Status.Cancelling));
     }
 
