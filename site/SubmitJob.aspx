@@ -3,7 +3,7 @@
 <head><title>Query</title></head>
 <body>
 <p><a href="SubmitJob.aspx">Query</a> | <a href="ViewJobs.aspx">History</a> | <a href="mydb.aspx">MyDB</a> | <a href="groups.aspx">Groups</a>
-| <a href="CasJobs.asmx">CasJobs.asmx</a> (your WebServicesID is <%= wsid %>) | <a href="Login.aspx">Sign in again</a></p>
+| <a href="CasJobs.asmx">CasJobs.asmx</a> (your WebServicesID is <%= wsid %>) | <a href="Servers.asmx">Servers.asmx</a> | <a href="Login.aspx">Sign in again</a></p>
 <h2>Query</h2>
 <p class="message"><%= Server.HtmlEncode(lmessage) %></p>
 <form method="post" action="SubmitJob.aspx">

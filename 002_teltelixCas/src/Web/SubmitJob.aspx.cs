@@ -35,7 +35,6 @@ namespace teltelix.Cas.Web
             target = Request.Form["target"];
             if (target == null)
                 target = Session["CONTEXT"] as string ?? "MyDB";
-            Session["CONTEXT"] = target;
 
             try
             {
