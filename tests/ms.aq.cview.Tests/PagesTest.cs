@@ -24,23 +24,10 @@ public class PagesTest
     [OneTimeSetUp]
     public void Start()
     {
-        string dir = TestContext.CurrentContext.TestDirectory, repo = dir;
-        while (!File.Exists(Path.Combine(repo, "main.sln"))) repo = Path.GetDirectoryName(repo);
-        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-
+        string repo = SqlStandIn.Repo();
         tmp = Path.Combine(Path.GetTempPath(), "cview-" + Guid.NewGuid().ToString("N"));
-        ProcessStartInfo psi = new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\" \"{3}\"",
-            Path.Combine(dir, "SqlServer.exe"), port, Path.Combine(tmp, "data"), Path.Combine(repo, "002_teltelixCas", "sql")));
-        psi.UseShellExecute = false;
-        psi.RedirectStandardOutput = true;
-        server = Process.Start(psi);
-        string line;
-        while ((line = server.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
-        if (line == null) throw new Exception("the SQL Server stand-in did not start");
-        new Thread(() => server.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
+        int port;
+        server = SqlStandIn.Start(Path.Combine(tmp, "data"), out port);
 
         string root = Path.Combine(tmp, "site");
         Copy(Path.Combine(repo, "site"), root);

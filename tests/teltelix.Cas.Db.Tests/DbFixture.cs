@@ -19,25 +19,9 @@ public class DbFixture
     [OneTimeSetUp]
     public void Start()
     {
-        string dir = TestContext.CurrentContext.TestDirectory;
-        string root = dir;
-        while (!File.Exists(Path.Combine(root, "main.sln"))) root = Path.GetDirectoryName(root);
-
-        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-
         data = Path.Combine(Path.GetTempPath(), "casdb-" + Guid.NewGuid().ToString("N"));
-        ProcessStartInfo psi = new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\" \"{3}\"",
-            Path.Combine(dir, "SqlServer.exe"), port, data, Path.Combine(root, "002_teltelixCas", "sql")));
-        psi.UseShellExecute = false;
-        psi.RedirectStandardOutput = true;
-        server = Process.Start(psi);
-        string line;
-        while ((line = server.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
-        if (line == null) throw new Exception("the SQL Server stand-in did not start");
-        new Thread(() => server.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
+        int port;
+        server = SqlStandIn.Start(data, out port);
 
         string cs = "Data Source=127.0.0.1," + port + ";Initial Catalog=casjobs;User ID=casjobs;Password=casjobs;";
         // Mono keeps the connection strings writable (and does not re-read a saved file on RefreshSection)
