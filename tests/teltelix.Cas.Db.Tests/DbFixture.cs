@@ -2,9 +2,6 @@ using System;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using NUnit.Framework;
 
 // Starts the SQL Server stand-in (stubs/SqlServer) on a free port with a fresh data folder, seeded from
