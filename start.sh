@@ -15,6 +15,13 @@ dotnet build stubs/xsp4/Mono.Security.Protocol.Tls.csproj -nologo -v q
 mono "$XSP/Mono.Security.Protocol.Tls.exe" /usr/lib/mono/4.5/xsp4.exe
 
 PIDS=""
+# waits until process $1 accepts connections on port $2; fails when it ends first
+wait_port() {
+    until (exec 3<>/dev/tcp/127.0.0.1/$2) 2>/dev/null; do
+        kill -0 $1 2>/dev/null || { wait $1; exit 1; }
+        sleep 0.2
+    done
+}
 trap 'kill $PIDS 2>/dev/null || true; rm -f "$PIDFILE"' EXIT
 trap 'exit 143' INT TERM
 echo $$ > "$PIDFILE"
@@ -29,10 +36,7 @@ if (exec 3<>/dev/tcp/127.0.0.1/$SQL_PORT) 2>/dev/null; then echo "port $SQL_PORT
 mono stubs/SqlServer/bin/Debug/net48/SqlServer.exe "$SQL_PORT" "$SQL_DATA" 002_teltelixCas/sql &
 SQL_PID=$!
 PIDS="$PIDS $SQL_PID"
-until (exec 3<>/dev/tcp/127.0.0.1/$SQL_PORT) 2>/dev/null; do
-    kill -0 $SQL_PID 2>/dev/null || { wait $SQL_PID; exit 1; }
-    sleep 0.2
-done
+wait_port $SQL_PID $SQL_PORT
 
 # SMTP stand-in: listens on port 25 (the port Mono's System.Web.Mail uses) of web.config's Mail.SMTP address and
 # stores each message as a file in $MAIL_DATA.
@@ -46,9 +50,6 @@ cd site
 MONO_IOMAP=all MONO_PATH=$XSP mono "$XSP/xsp4.exe" --address 127.0.0.1 --port "$PORT" --nonstop &
 XSP_PID=$!
 PIDS="$PIDS $XSP_PID"
-until (exec 3<>/dev/tcp/127.0.0.1/$PORT) 2>/dev/null; do
-    kill -0 $XSP_PID 2>/dev/null || { wait $XSP_PID; exit 1; }
-    sleep 0.2
-done
+wait_port $XSP_PID $PORT
 echo "Serving site/ at http://127.0.0.1:$PORT/"
 wait $XSP_PID
