@@ -140,7 +140,7 @@ namespace teltelix.Cas.Plot {
             RectangleF rf = new RectangleF(0,ymin, 5, ymax - ymin);
 
             Rectangle r = new Rectangle(LEFT_M + 1,TOP_M , TICK_WIDTH, HEIGHT - TOP_M - BOTTOM_M);
-            GraphicsContainer container = g.BeginContainer(r, rf, GraphicsUnit.Pixel);
+            GraphicsContainer container = BeginContainer(g, r, rf);
             
             double y = tv.x0 + tv.dx;
             while(y < ymax) {
@@ -165,7 +165,7 @@ namespace teltelix.Cas.Plot {
 
             // same drill but with on the right sight with different tick mark layout.
             r = new Rectangle(710 + LEFT_M - TICK_WIDTH, TOP_M, TICK_WIDTH, HEIGHT - TOP_M - BOTTOM_M);
-            container = g.BeginContainer(r, rf, GraphicsUnit.Pixel);
+            container = BeginContainer(g, r, rf);
             y = tv.x0 + tv.dx;
             while(y < ymax) {
                 g.DrawLine(p, 0,(float)y, TICK_WIDTH,(float)y);
@@ -188,7 +188,7 @@ namespace teltelix.Cas.Plot {
             rf = new RectangleF(xmin, 0, xmax - xmin, TICK_WIDTH);
 
             r = new Rectangle(70, HEIGHT - BOTTOM_M - TICK_WIDTH, 710, TICK_WIDTH);
-            container = g.BeginContainer(r, rf, GraphicsUnit.Pixel);
+            container = BeginContainer(g, r, rf);
             dx = tv.x0 + tv.dx;
             while (dx < xmax) {
                 g.DrawLine(p, (float)dx, 0, (float)dx, TICK_WIDTH);
@@ -211,7 +211,7 @@ namespace teltelix.Cas.Plot {
 
             rf = new RectangleF(xmin, 0, xmax - xmin, TICK_WIDTH);
             r = new Rectangle(70, TOP_M + 1, 710, TICK_WIDTH);
-            container = g.BeginContainer(r, rf, GraphicsUnit.Pixel);
+            container = BeginContainer(g, r, rf);
             dx = tv.x0 + tv.dx;
             while (dx < xmax) {
                 g.DrawLine(p, (float)dx, 0, (float)dx, TICK_WIDTH);
@@ -232,7 +232,7 @@ namespace teltelix.Cas.Plot {
             SqlDataReader r = com.ExecuteReader();
             RectangleF rf = new RectangleF(xmin, ymin, xmax - xmin, ymax - ymin);
             Rectangle re = new Rectangle(70,TOP_M,709,HEIGHT-TOP_M-BOTTOM_M-1);
-            GraphicsContainer container = g.BeginContainer(re,rf, GraphicsUnit.Pixel);
+            GraphicsContainer container = BeginContainer(g, re, rf);
             long count = 0;
             RectangleF trans = point2Pixel(rf,re);
             try {
@@ -282,6 +282,18 @@ namespace teltelix.Cas.Plot {
         }
 
 
+
+        /// <summary>
+        /// A container that maps src onto dst, as Graphics.BeginContainer(dst, src, GraphicsUnit.Pixel) does where
+        /// GDI+ applies that mapping (Mono's libgdiplus leaves it out).
+        /// </summary>
+        private static GraphicsContainer BeginContainer(Graphics g, RectangleF dst, RectangleF src) {
+            GraphicsContainer container = g.BeginContainer();
+            g.TranslateTransform(dst.X, dst.Y);
+            g.ScaleTransform(dst.Width / src.Width, dst.Height / src.Height);
+            g.TranslateTransform(-src.X, -src.Y);
+            return container;
+        }
 
         private RectangleF point2Pixel(RectangleF src, Rectangle dest) {
             return new RectangleF(0, 0, (float)src.Width / (float)dest.Width, (float)src.Height / (float)dest.Height);
