@@ -30,7 +30,7 @@
    teltelix.Cas.Jobs.CasTable ti = tinfo == null ? null : tinfo[n] as teltelix.Cas.Jobs.CasTable;
    string cls = failedTables != null && failedTables.Contains(n) ? "bad_table" : pendingTables != null && pendingTables.Contains(n) ? "pending"
      : groupTables != null && groupTables.Contains(n) ? "group" : publishedTables != null && publishedTables.Contains(n) ? "published" : ""; %>
-<tr class="<%= cls %>"><td><input type="checkbox" name="t" value="<%= Server.HtmlEncode(n) %>"/></td><td><%= Server.HtmlEncode(n) %><% if (context != null && context.ToUpper() == "MYDB") { %>&nbsp;<a href="bp/BPDefault.aspx?tableName=<%= Server.UrlEncode(n) %>" target="_top">plot</a><% } %></td>
+<tr class="<%= cls %>"><td><input type="checkbox" name="t" value="<%= Server.HtmlEncode(n) %>"/></td><td><a href="objdetails.aspx?context=<%= Server.UrlEncode(context) %>&amp;objtype=<%= dbobjtype %>&amp;name=<%= Server.UrlEncode(n) %>" target="_top"><%= Server.HtmlEncode(n) %></a><% if (context != null && context.ToUpper() == "MYDB") { %>&nbsp;<a href="bp/BPDefault.aspx?tableName=<%= Server.UrlEncode(n) %>" target="_top">plot</a><% } %></td>
 <td><%= ti == null ? "" : ti.Rows.ToString() %></td><td><%= ti == null ? "" : ti.Size.ToString() %></td><td><%= ti == null ? "" : new DateTime(ti.Date).ToString("yyyy-MM-dd HH:mm") %></td></tr>
 <% } %>
 </table>

@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Net;
 using System.Text.RegularExpressions;
 using NUnit.Framework;
 
@@ -65,6 +67,54 @@ public class PagesTest
         StringAssert.StartsWith("mydb.aspx?lmessage=", b.Location);
         StringAssert.Contains("The following table were dropped:<br/>bright", b.Follow());
         StringAssert.DoesNotContain("value=\"bright\"", b.Get("index_frag_.aspx"));
+    }
+
+    // fills MyDB table `table` by a quick job; the URL of its details page
+    static string Details(Browser b, string table)
+    {
+        Assert.AreEqual("Query complete.", Message(b.Post("SubmitJob.aspx", "query", "select name, ra, dec into mydb." + table + " from objects",
+            "target", "SAMPLE", "taskname", table, "quick", "Quick")));
+        return "objdetails.aspx?context=MyDB&objtype=TABLE&name=" + table;
+    }
+
+    [Test]
+    public void ObjDetails_LinkedFromTheMyDBIndex_ListsTheColumnsInTableOrder_AlsoOfACatalogTable()
+    {
+        Browser b = Browser.SignedIn("demo", "demo");
+        string url = Details(b, "detailed");
+        StringAssert.Contains("<a href=\"" + url.Replace("&", "&amp;") + "\" target=\"_top\">detailed</a>", b.Get("index_frag_.aspx"));
+        StringAssert.IsMatch("(?s)<td>1</td><td>name</td>.*<td>2</td><td>ra</td>.*<td>3</td><td>dec</td>", b.Get(url));
+        StringAssert.IsMatch("(?s)<td>1</td><td>objid</td>.*<td>7</td><td>redshift</td>", b.Get("objdetails.aspx?context=SAMPLE&objtype=TABLE&name=objects"));
+    }
+
+    [Test]
+    public void ObjDetails_ANoteIsKeptWithItsAuthor_AnEmptyOneIsRefused_TheUsersNotesAreTakenAway()
+    {
+        Browser b = Browser.SignedIn("demo", "demo");
+        string url = Details(b, "noted");
+        b.Post(url, "note", "bright ones", "action", "Add note");
+        StringAssert.IsMatch("(?s)<td>\\s*demo</td>.*<td>\\s*[^<]*\\d\\d:\\d\\d:\\d\\d</td>.*bright ones", b.Get(url));
+        Assert.AreEqual("Cannot add an empty note", Message(b.Post(url, "note", " ", "action", "Add note")));
+        StringAssert.Contains("No notes found", b.Post(url, "action", "Remove my notes"));
+    }
+
+    [Test]
+    public void ObjDetails_TwoColumnsOfATable_ComeAsAPngScatterPlot()
+    {
+        Browser b = Browser.SignedIn("demo", "demo");
+        string url = Details(b, "plotted") + "&x=ra&y=dec";
+        StringAssert.Contains("<img src=\"/" + url.Replace("&", "&amp;") + "&amp;png=1\"/>", b.Get(url));
+
+        HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(new Uri(Site.Url), url + "&png=1"));
+        req.CookieContainer = b.Cookies;
+        using (WebResponse resp = req.GetResponse())
+        {
+            Assert.AreEqual("image/png", resp.ContentType);
+            Bitmap png = new Bitmap(resp.GetResponseStream());
+            // the point of Fenwick Group (ra 202.47, dec 47.195) inside the axes' frame
+            Assert.AreEqual(Color.Black.ToArgb(), png.GetPixel(583, 153).ToArgb());
+            Assert.AreEqual(Color.White.ToArgb(), png.GetPixel(590, 153).ToArgb());
+        }
     }
 
     [Test]

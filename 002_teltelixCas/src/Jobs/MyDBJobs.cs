@@ -146,13 +146,20 @@ order by o.name, c.colid");
             return result;
         }
 
+        /// <summary>
+        /// The server of a context: the user's MyDB, or the closest queue of the context's catalog.
+        /// </summary>
+        public Server ContextServer(long wsid, string context)
+        {
+            return context.Trim().ToUpper() == "MYDB"
+                ? new CasUsers().MyDBServerObject(wsid)
+                : new CasServers().ClosestQueue(ID.SERVICE_ID, wsid, context, 1);
+        }
+
         // runs a catalog query in the user's MyDB or on the context's server
         private DataSet Select(long wsid, string context, string sql)
         {
-            Server server = context.Trim().ToUpper() == "MYDB"
-                ? new CasUsers().MyDBServerObject(wsid)
-                : new CasServers().ClosestQueue(ID.SERVICE_ID, wsid, context, 1);
-            return SqlHelper.ExecuteDataset(server.ConnectionString, CommandType.Text, sql);
+            return SqlHelper.ExecuteDataset(ContextServer(wsid, context).ConnectionString, CommandType.Text, sql);
         }
     }
 }
