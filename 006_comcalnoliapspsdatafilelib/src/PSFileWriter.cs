@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -34,13 +35,14 @@ namespace com.calnolia.ps.psdatafilelib
 		#region Methods
 
 		/// <summary>
-		/// Looks the column up by name, so BuildColumnHeader must register it first. Backslashes
+		/// Looks the column up by name, so BuildColumnHeader must register it first. Other than
+		/// Byte (base64) and String, a value is written with the invariant culture. Backslashes
 		/// are doubled before quotes are escaped, so the backslash added for a quote is not
 		/// doubled: a"b\c becomes "a\"b\\c".
 		/// </summary>
 		private string encodeValue(string columnName, object value)
 		{
-			string retVal = value.ToString();
+			string retVal = Convert.ToString(value, CultureInfo.InvariantCulture);
 			if (((PSDataColumn)psTypes[columnName]).PSType == PSTypes.Byte)
 			{
 				retVal = Convert.ToBase64String((Byte[]) value);
@@ -82,7 +84,7 @@ namespace com.calnolia.ps.psdatafilelib
 				htTypes.Add("smallmoney", PSTypes.Float);
 				htTypes.Add("sql_variant", PSTypes.Byte);
 				htTypes.Add("text", PSTypes.String);
-				htTypes.Add("timestamp", PSTypes.DateTime);
+				htTypes.Add("timestamp", PSTypes.Byte);
 				htTypes.Add("tinyint", PSTypes.Integer);
 				htTypes.Add("uniqueidentifier", PSTypes.String);
 				htTypes.Add("varbinary", PSTypes.Byte);

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Collections;
@@ -37,12 +38,17 @@ namespace com.calnolia.ps.psdatafilelib
 
 /// <summary>
 /// Keyed by column ordinal, as filled by BuildColumnHeaders. Non-string values use ToString with
-/// the current culture. DBNull is not special-cased: a null String cell is written as two quotes,
-/// and other types as an empty field.
+/// the invariant culture, so a number keeps its point whatever the current culture, and a byte
+/// array is written as base64. DBNull is not special-cased: a null String cell is written as two
+/// quotes, and other types as an empty field.
 /// </summary>
 private string encodeValue(int columnIndex, object value)
 {
-	string retVal = value.ToString();
+	string retVal = Convert.ToString(value, CultureInfo.InvariantCulture);
+	if (value is Byte[])
+	{
+		retVal = Convert.ToBase64String((Byte[]) value);
+	}
 	if ((PSTypes)psTypes[columnIndex] == PSTypes.String)
 	{
 		retVal = value.ToString().Replace("\\", "\\\\");

@@ -95,10 +95,9 @@ namespace edu.pelsalia.stc {
         public angleUnitType pos_ang_unit = angleUnitType.deg;
         
         /// <summary>
-        /// Throws NullReferenceException when CoordValue is null, which happens whenever the
-        /// element was absent on read.
+        /// Empty when CoordValue is null, which happens whenever the element was absent on read.
         /// </summary>
-        public override string ToString() => CoordValue.ToString();
+        public override string ToString() => CoordValue == null ? "" : CoordValue.ToString();
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace=@"urn:nvo-coords")]
@@ -118,10 +117,9 @@ namespace edu.pelsalia.stc {
         [System.ComponentModel.DefaultValueAttribute(angleUnitType.deg)]
         public angleUnitType pos_ang_unit = angleUnitType.deg;
         /// <summary>
-        /// Throws NullReferenceException when CoordValue is null, as after reading XML with no
-        /// CoordValue element.
+        /// Empty when CoordValue is null, as after reading XML with no CoordValue element.
         /// </summary>
-        public override string ToString() => CoordValue.ToString();
+        public override string ToString() => CoordValue == null ? "" : CoordValue.ToString();
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace=@"urn:nvo-coords")]
