@@ -34,6 +34,15 @@ public class CasDbTest
     }
 
     [Test]
+    public void SignInByEmailFindsTheAccountOfThatAddress()
+    {
+        CasUsers cu = new CasUsers();
+        cu.CreateAccount(1, "mailone", "Mail One", "ab.c@localhost", "same", "", 0, 1);
+        long second = cu.CreateAccount(1, "mailtwo", "Mail Two", "ab_c@localhost", "same", "", 0, 1);
+        Assert.AreEqual(second, cu.GetWebServiceId("ab_c@localhost", "same"));
+    }
+
+    [Test]
     public void QuickQueryOnTheSampleCatalogReturnsRowsAndFinishesItsJob()
     {
         DataSet ds = new CasJobs().SubmitShortJob(DEMO, "select name from objects where type = 'qso' order by objid", "SAMPLE", "quick qso", 0);

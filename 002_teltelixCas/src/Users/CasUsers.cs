@@ -31,9 +31,8 @@ namespace teltelix.Cas.Users
         {
             JobUsers j = new JobUsers();
             j.SetValue(JobUsers.WEB_SERVICES_ID, wsid);
-            // the privilege sits inside the quoted like pattern, where a parameter is not read
-            string sql = JobUsers.HasPrivilegeStatement.Replace(JobUsers.PRIVILEGES, priv.Replace("'", "''"));
-            if (SqlFactory.select(j, sql).Tables[0].Rows.Count == 0)
+            j.SetValue(JobUsers.PRIVILEGES, priv);
+            if (SqlFactory.select(j, JobUsers.HasPrivilegeStatement).Tables[0].Rows.Count == 0)
             {
                 throw new CasJobsException("User " + wsid + " does not have the privilege '" + priv + "'.");
             }
@@ -145,7 +144,7 @@ namespace teltelix.Cas.Users
             // CREATE DATABASE takes no parameters: its @tokens are replaced by the values
             string sql = JobUsers.CreateMyDBStatement
                 .Replace(JobUsers.DB_FILENAME, filename.Replace("'", "''"))
-                .Replace(JobUsers.DB_NAME, dbname)
+                .Replace(JobUsers.DB_NAME, dbname.Replace("]", "]]"))
                 .Replace(JobUsers.SIZE, size);
             SqlHelper.ExecuteNonQuery(cstring, CommandType.Text, sql);
 

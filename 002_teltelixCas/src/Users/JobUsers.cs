@@ -44,7 +44,7 @@ where u.webservicesid = @WebServicesID and u.mydbhost = m.mydbhost";
         public const string HasPrivilegeStatement
              = @"
 select webservicesid from users where
-privileges like '%@Privileges%' and webservicesid = @WebServicesID";
+privileges like '%' + @Privileges + '%' and webservicesid = @WebServicesID";
 
 
         public const string MyDBHostStatement =
@@ -65,7 +65,7 @@ select mydbname from users where webservicesid = @WebServicesID";
 Select webservicesid from users 
 where PWEncrypted = @pwencrypted
 and (userid = @UserId
-or email like @Email)";
+or email = @Email)";
 
 
         public JobUsers()
@@ -171,11 +171,13 @@ set userid =@UserId
 select mydbname from users 
 where mydbname is not null and webservicesid = @WebServicesID";
 
+        // CREATE DATABASE takes no parameters: the caller writes the values in, the name with ']'
+        // doubled and the file name with ' doubled
         public const string CreateMyDBStatement
              = @"
-create database @dbname
-on (NAME = @dbname, 
-FILENAME ='@DBfilename',
+create database [@dbname]
+on (NAME = [@dbname], 
+FILENAME = N'@DBfilename',
 SIZE = @size, 
 FILEGROWTH = 5)";
 
@@ -188,7 +190,7 @@ FILEGROWTH = 5)";
             Add(SIZE, new JobInfo(SqlDbType.Int, 4, size));
             Add(MAX_SIZE, new JobInfo(SqlDbType.Int, 4, max_size));
             Add(DB_NAME, new JobInfo(SqlDbType.VarChar, 100, dbName));
-            Add(DB_FILENAME, new JobInfo(SqlDbType.Int, 100, dbFileName));
+            Add(DB_FILENAME, new JobInfo(SqlDbType.VarChar, 100, dbFileName));
         }
 
 
