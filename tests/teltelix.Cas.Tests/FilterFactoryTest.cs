@@ -55,6 +55,16 @@ namespace teltelix.Cas.Tests
         }
 
         [Test]
+        public void EnforceMyDbPutsTheIntoBeforeTheFromKeyword()
+        {
+            teltelix.Cas.Jobs.Job job = new teltelix.Cas.Jobs.Job();
+            job.WebServicesID = 5;
+            job.JobID = 7;
+            job.ModifiedQuery = "select fromdate from t";
+            Assert.AreEqual("select fromdate into MYDB_5.test.auto7 from  t", new FilterFactory().EnforceMyDb(job));
+        }
+
+        [Test]
         public void CheckMyDbMapsMyDbTablesToTheUsersDatabase()
         {
             Assert.AreEqual("select * from h.MYDB_5.me.t where a=1",
@@ -102,6 +112,7 @@ namespace teltelix.Cas.Tests
         {
             FilterFactory ff = new FilterFactory();
             Assert.AreEqual("Initial Catalog=mydb_5;Data Source=h", ff.SwitchMyDb("Initial Catalog=master;Data Source=h", "mydb_5"));
+            Assert.AreEqual("Data Source=h;Initial Catalog=mydb_5;User ID=cas;", ff.SwitchMyDb("Data Source=h;Initial Catalog=cas;User ID=cas;", "mydb_5"));
             Assert.AreEqual("db.example,1433", FilterFactory.HostFromCString("User ID=u; Data Source = db.example,1433; Password=p"));
             Assert.Throws<System.Exception>(() => FilterFactory.HostFromCString("User ID=u"));
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Data.SqlClient;
 using System.Collections;
@@ -41,7 +42,7 @@ namespace teltelix.Cas.Util
             else
             {
                 string s = "into MYDB_" + job.WebServicesID + ".test.auto" + job.JobID + " from ";
-                Regex r = new Regex("from", defaultOptions);
+                Regex r = new Regex(@"\bfrom\b", defaultOptions);
                 string retval =  r.Replace(job.ModifiedQuery, s, 1);
                 return retval;
             }
@@ -117,8 +118,8 @@ namespace teltelix.Cas.Util
             Match m;
             for (m = isDropRx.Match(qry); m.Success; m = m.NextMatch())
             {
-               tbl = m.Result("$1");
-               if (pubTables.Contains(tbl))
+               tbl = Regex.Replace(m.Result("$1"), @"^mydb\.", "", RegexOptions.IgnoreCase);
+               if (pubTables.Cast<string>().Contains(tbl, StringComparer.OrdinalIgnoreCase))
                {
                    throw new Exception(tbl + " is published.  You must unpublish this table before you can drop it.");
                }
@@ -300,7 +301,7 @@ namespace teltelix.Cas.Util
             string dummystring = server + ".MYDB_" + wsid;
 
             int matchCounter = 0;
-            string newqry = Regex.Replace(qry, "mydb", dummystring, RegexOptions.IgnoreCase
+            string newqry = Regex.Replace(qry, @"\bmydb(?=\.)", dummystring, RegexOptions.IgnoreCase
                                                 | RegexOptions.Multiline
                                                 | RegexOptions.ExplicitCapture);
             if (newqry.CompareTo(qry) != 0)
@@ -341,7 +342,7 @@ namespace teltelix.Cas.Util
             for (Match m = r.Match(cString); m.Success; m= m.NextMatch())
             {
                 string olddb = m.Result("$1");
-                cString = Regex.Replace(cString, olddb, dbName);
+                cString = cString.Replace(m.Value, m.Value.Substring(0, m.Value.Length - olddb.Length - 1) + dbName + ";");
             }
             return cString;
         }//SwitchMyDb()
