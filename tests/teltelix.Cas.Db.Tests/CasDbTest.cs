@@ -98,12 +98,13 @@ public class CasDbTest
     }
 
     [Test]
-    public void APublishedTableIsNotDroppedWhateverItsCaseOrMydbPrefix()
+    public void APublishedTableIsNotDroppedHoweverTheDropWritesItsName()
     {
         new CasJobs().SubmitShortJob(DEMO, "create table shared (a int)", "MyDB", "create shared", 0);
         SqlFactory.nonselect("insert into publishedtables (gid, webservicesid, tablename) values (1, " + DEMO + ", 'shared')");
         StringAssert.Contains("is published", Assert.Catch(() => new MyDBJobs().DeleteTables(DEMO, "Shared", ',')).Message);
         StringAssert.Contains("is published", Assert.Catch(() => new CasJobs().SubmitShortJob(DEMO, "drop table mydb.shared", "MyDB", "drop shared", 0)).Message);
+        StringAssert.Contains("is published", Assert.Catch(() => new CasJobs().SubmitShortJob(DEMO, "drop table shared;\r\nselect 1", "MyDB", "drop shared", 0)).Message);
         CollectionAssert.Contains(new MyDBJobs().Tables(DEMO), "shared");
     }
 

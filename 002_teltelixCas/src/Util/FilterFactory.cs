@@ -110,7 +110,7 @@ namespace teltelix.Cas.Util
         // db lock on it.  otherwise the server will rightfully stop
         public void CheckDropTable(long wsid, string qry)
         {
-            Regex isDropRx = new Regex(@"drop[\ \n\t\r]+table[\ \n\t\r]+(?<1>[^\ \t\n]+)",
+            Regex isDropRx = new Regex(@"drop[\ \n\t\r]+table[\ \n\t\r]+(?<1>[^\ \t\n\r;]+)",
                 RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.ExplicitCapture);
             string tbl;
             TableJobs tjobs = new TableJobs();
