@@ -182,4 +182,13 @@ public class PagesTest
         Assert.AreEqual("/SubmitJob.aspx", b.Location);
         StringAssert.Contains("your WebServicesID is", b.Follow());
     }
+
+    [Test]
+    public void Keystone_WithoutAToken_OKLinksNoAccount()
+    {
+        Browser b = new Browser();
+        string page = b.PostBack("NewAccountKS.aspx", "radio", "RadioLink", "userid", "demo", "password", "demo", "ButtonOK", "OK");
+        Assert.IsNull(b.Location);
+        StringAssert.StartsWith("ERROR! Could not obtain user info from Keystone provider.", Message(page));
+    }
 }

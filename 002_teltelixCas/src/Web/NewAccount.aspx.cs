@@ -52,6 +52,10 @@ namespace teltelix.Cas.Web
 
         protected void ButtonOK_Click(object sender, System.EventArgs e)
         {
+            // Without the Keystone user there is nothing to create or link; lmessage holds Page_Load's error.
+            if (keystoneId == null)
+                return;
+
             try
             {
                 CasUsers cu = new CasUsers();
@@ -89,9 +93,9 @@ namespace teltelix.Cas.Web
                     {
                         webUserId = Keystone.GetWebServicesId(keystoneId);
                         if (webUserId == null)
-                            throw new System.Exception("CasJobs user with the given Keystone ID does not exist");
+                            throw new CasJobsException("CasJobs user with the given Keystone ID does not exist");
                     }
-                    catch (System.Exception exc)
+                    catch (CasJobsException exc)
                     {
                         long serviceId = Int64.Parse(ConfigurationSettings.AppSettings["ServiceID"]);
                         string password = Membership.GeneratePassword(10, 0);
