@@ -118,6 +118,20 @@ public class PagesTest
     }
 
     [Test]
+    public void ObjDetails_PlotOfAColumnNamedWithFrom_LeavesOutARowWithoutAValue()
+    {
+        Browser b = Browser.SignedIn("demo", "demo");
+        Assert.AreEqual("Query complete.", Message(b.Post("SubmitJob.aspx", "query",
+            "select ra as fromra, case when objid = 3 then null else dec end as dec into mydb.gappy from objects",
+            "target", "SAMPLE", "taskname", "gappy", "quick", "Quick")));
+
+        HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(new Uri(Site.Url), "objdetails.aspx?context=MyDB&objtype=TABLE&name=gappy&x=fromra&y=dec&png=1"));
+        req.CookieContainer = b.Cookies;
+        using (WebResponse resp = req.GetResponse())
+            Assert.AreEqual("image/png", resp.ContentType);
+    }
+
+    [Test]
     public void ViewJobs_FiltersByStatus_AndPages()
     {
         Browser b = Browser.SignedIn("demo", "demo");

@@ -8,6 +8,7 @@ using System.Drawing.Drawing2D;
 using System.Threading;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
+using System.Text.RegularExpressions;
 
 
 namespace teltelix.Cas.Plot {
@@ -78,7 +79,7 @@ namespace teltelix.Cas.Plot {
             table = (table_);
             xcol = xcol_;
             ycol = ycol_;
-            qry = qry_.Trim();
+            qry = (qry_ == null) ? "select " + xcol + " as xcol," + ycol + " as ycol from " + table : qry_.Trim();
         }
 
         public Stream PlotTable() {
@@ -86,15 +87,16 @@ namespace teltelix.Cas.Plot {
 
             try {
                 initBoundaries();
-                Bitmap canvas = new Bitmap(WIDTH, HEIGHT);
-                Graphics g = System.Drawing.Graphics.FromImage(canvas);
-                g.SmoothingMode = SmoothingMode.AntiAlias;
-                g.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
+                using (Bitmap canvas = new Bitmap(WIDTH, HEIGHT))
+                using (Graphics g = System.Drawing.Graphics.FromImage(canvas)) {
+                    g.SmoothingMode = SmoothingMode.AntiAlias;
+                    g.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
 
-                drawCanvas(g);
-                drawPoints(g);
+                    drawCanvas(g);
+                    drawPoints(g);
 
-                return saveToStream(canvas);
+                    return saveToStream(canvas);
+                }
             }finally{
                 com.Connection.Close();
                 com.Connection.Dispose();
@@ -104,7 +106,7 @@ namespace teltelix.Cas.Plot {
         public void PlotAndSaveTable(string path2Save) {
 
             Stream imgstream = PlotTable();
-            FileStream imgfile = File.OpenWrite(path2Save);
+            FileStream imgfile = File.Create(path2Save);
 
             try {
                 int imgchar = imgstream.ReadByte();
@@ -244,6 +246,9 @@ namespace teltelix.Cas.Plot {
                     try {
                         if (!r.Read())
                             break;
+                        // a row without both values has no point
+                        if (r.IsDBNull(r.GetOrdinal(X_COL)) || r.IsDBNull(r.GetOrdinal(Y_COL)))
+                            continue;
                         for (int i = 0; i < r.FieldCount; i++) {
                             switch (r.GetName(i)) {
                                 case X_COL:
@@ -269,8 +274,10 @@ namespace teltelix.Cas.Plot {
                         com.Connection.Close();
                         System.Threading.Thread.Sleep(30000);
                         com.Connection.Open();
-                        com.CommandText = q + " where not exists (" + q.Replace("select","select top " + count + " ") + ")";
+                        // read the query again, past the rows already drawn
+                        com.CommandText = q;
                         r = com.ExecuteReader();
+                        for (long skip = 0; skip < count && r.Read(); skip++) { }
                     }
 
                 }
@@ -325,8 +332,8 @@ namespace teltelix.Cas.Plot {
         private void initBoundaries() {
             string mx = "select min(" + xcol + ") as " + X_MIN + ", max(" + xcol + ") as " + X_MAX + ", "
             + "min(" + ycol + ") as " + Y_MIN + ", max(" + ycol + ") as " + Y_MAX + " ";
-            int sql_start = qry.IndexOf("from");
-            int select = qry.IndexOf("select");
+            int sql_start = Regex.Match(qry, @"\bfrom\b", RegexOptions.IgnoreCase).Index;
+            int select = qry.IndexOf("select", StringComparison.OrdinalIgnoreCase);
 
             mx = qry.Replace(qry.Substring(select, sql_start - select - 1),mx);
             Console.WriteLine(mx);
