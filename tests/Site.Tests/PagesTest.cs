@@ -151,7 +151,7 @@ public class PagesTest
     {
         Browser b = Browser.SignedIn("demo", "demo");
         b.PostBack("CreateGroup.aspx", "nameBox", "Observers", "description", "night shift", "button", "Create");
-        StringAssert.StartsWith("/groups.aspx?lmessage=New group created", b.Location);
+        StringAssert.StartsWith("/groups.aspx?lmessage=New+group+created", b.Location);
         string groups = b.Get("groups.aspx");
         string gid = Regex.Match(groups, "<td>Observers</td><td>night shift</td>\\s*<td><a href=\"InviteUser.aspx\\?gid=(\\d+)\">").Groups[1].Value;
         Assert.AreNotEqual("", gid, groups);

@@ -76,7 +76,7 @@ namespace teltelix.Cas.Web
 				lmessage = e.Message;
 			}
 
-            Response.Redirect("groups.aspx?lmessage=" + lmessage);
+            Response.Redirect("groups.aspx?lmessage=" + Server.UrlEncode(lmessage));
 		}
 	}
 }
