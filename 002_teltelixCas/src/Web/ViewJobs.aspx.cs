@@ -241,7 +241,7 @@ namespace teltelix.Cas.Web
 			object pObj;
 
 			pObj = Request.Params["position"] != null ? Request.Params["position"] : Session["POSITION"];
-			position = pObj != null ? int.Parse(pObj.ToString()) : 0;
+			if (pObj == null || !int.TryParse(pObj.ToString(), out position)) position = 0;
 			Session["POSITION"] = position;
 
 			pObj = Session["TIME_SUBMIT"];
@@ -270,6 +270,7 @@ namespace teltelix.Cas.Web
 			try
 			{
 				setSize = int.Parse(Request.Params["setSize"]);
+				if (setSize <= 0) setSize = defaultSetSize;
 
 			}
 			catch
