@@ -87,8 +87,8 @@ namespace teltelix.Cas.Output
 			{
 				//change the DataWrapper to a smaller dataset
 				smalldata = WrapperFactory.GetDataWrapper(ds.Copy());
-				// A table with zero columns would make this a division by zero.
-				smalldata.RowCap = CELL_CAP / smalldata.ColCount;
+				// A table with zero columns counts as one, so the cap is no division by zero.
+				smalldata.RowCap = CELL_CAP / Math.Max(smalldata.ColCount, 1);
 				Session[SRST] = smalldata;
 				data = smalldata;
 			}
@@ -97,10 +97,10 @@ namespace teltelix.Cas.Output
 			switch(type.ToUpper())
 			{
 				case "DATASET" :
-					DataSetWrapper.Wrapper2DataSet(data);
+					ds = DataSetWrapper.Wrapper2DataSet(data);
 					XmlSerializer serializer = new XmlSerializer(typeof(DataSet));
 					StringWriter stringWriter = new StringWriter();
-					// Serializes ds, the full uncapped set, even when the page is only viewing.
+					// Serializes the rows of data: capped when the page is only viewing, all when saving.
 					serializer.Serialize(stringWriter,ds);
 
 					string ds_string = stringWriter.ToString();
