@@ -243,7 +243,7 @@ namespace teltelix.Cas.Web
                         {
                             wsid = Keystone.GetWebServicesId(ua.User.Id);
                         }
-                        catch (Exception)
+                        catch (CasJobsException)
                         {
                             Response.Redirect("NewAccountKS.aspx");
                         }
@@ -274,7 +274,7 @@ namespace teltelix.Cas.Web
                             {
                                 wsid = Keystone.GetWebServicesId(ua.User.Id);
                             }
-                            catch (Exception)
+                            catch (CasJobsException)
                             {
                                 Response.Redirect("NewAccountKS.aspx");
                             }
