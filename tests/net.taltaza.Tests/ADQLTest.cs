@@ -237,6 +237,22 @@ namespace net.taltaza.adql
             }
             
             [Test]
+            public void  SelectExpressionPrecedence()
+            {
+                // * binds tighter than +, and equal operators group from the left.
+                System.String qry = "select a.x * a.y + a.z, a.x - a.y - a.z from t a";
+                
+                selectType st = getadql(qry);
+                binaryExprType sum = (binaryExprType) st.SelectionList.Item[0];
+                binaryExprType diff = (binaryExprType) st.SelectionList.Item[1];
+                Assert.AreEqual(binaryOperatorType.PLUS, sum.Oper);
+                Assert.AreEqual(binaryOperatorType.MULTIPLY, ((binaryExprType) sum.Item[0]).Oper);
+                Assert.AreEqual(binaryOperatorType.MINUS, ((binaryExprType) diff.Item[0]).Oper);
+                Assert.AreEqual("z", ((columnReferenceType) diff.Item[1]).Name);
+                compare(qry, st.ToString());
+            }
+            
+            [Test]
             public void  SelectKeywordColumn()
             {
                 System.String qry = "SELECT a.misn from tab a";
@@ -309,6 +325,20 @@ namespace net.taltaza.adql
                 
                 selectType st = getadql(qry);
                 compare(qry, st.ToString());
+            }
+            
+            [Test]
+            public void  WhereAndBindsTighterThanOr()
+            {
+                // AND binds tighter than OR, but a bracketed OR before an AND stays whole.
+                selectType st = getadql("select a.col from sometable a where a.p = 1 or a.q = 2 and a.r = 3");
+                unionSearchType ust = (unionSearchType) st.Where.Condition;
+                Assert.IsInstanceOf(typeof(comparisonPredType), ust.Condition[0]);
+                Assert.IsInstanceOf(typeof(intersectionSearchType), ust.Condition[1]);
+                
+                st = getadql("select a.col from sometable a where (a.p = 1 or a.q = 2) and a.r = 3");
+                intersectionSearchType ist = (intersectionSearchType) st.Where.Condition;
+                Assert.IsInstanceOf(typeof(unionSearchType), ist.Condition[0]);
             }
             
             [Test]

@@ -30,6 +30,11 @@ namespace net.taltaza.adql
         /// AddWhereComparison to join the existing condition with the new one.
         /// </summary>
         private searchType lastSearchType;
+        /// <summary>
+        /// Set by AddWhereComparison right after a bracketed search condition, so that an AND
+        /// after the brackets joins the whole condition so far.
+        /// </summary>
+        private bool closedSearch;
 
 		public ADQLBuilder()
 		{
@@ -205,12 +210,18 @@ namespace net.taltaza.adql
                 else
                 {
                     // The existing condition becomes the left side and the new one the right, so
-                    // "a AND b OR c" nests as ((a AND b) OR c), left to right.
+                    // "a AND b OR c" nests as ((a AND b) OR c), left to right; AND binds tighter
+                    // than OR, so after an OR not in brackets it takes only the OR's right side:
+                    // "a OR b AND c" nests as (a OR (b AND c)).
                     if (lastSearchType is intersectionSearchType)
                     {
                         intersectionSearchType ist = (intersectionSearchType) lastSearchType;
-                        ist.Condition = new searchType[] { st.Where.Condition, search };
-                        st.Where.Condition = ist;
+                        unionSearchType prior = closedSearch ? null : st.Where.Condition as unionSearchType;
+                        ist.Condition = new searchType[] { prior == null ? st.Where.Condition : prior.Condition[1], search };
+                        if (prior == null)
+                            st.Where.Condition = ist;
+                        else
+                            prior.Condition[1] = ist;
                     }
                     else if (lastSearchType is unionSearchType)
                     {
@@ -222,6 +233,9 @@ namespace net.taltaza.adql
                         throw new Exception("something not implemented");
                 }
             }
+            // The stack is empty only after a bracketed search condition, whose predicates were
+            // each added by their own call.
+            closedSearch = search == null;
         }
         /// <summary>
         /// complete building of expression
@@ -239,7 +253,8 @@ namespace net.taltaza.adql
                 return;
             scalarExpressionType scalarExpression = null;
             // Folds from the top of the stack downward, so "a + b * c" pushed as a, +, b, *, c
-            // becomes a + (b * c): operators nest to the right and there is no precedence.
+            // becomes a + (b * c); each operator below is then pushed down the left edge of what
+            // is folded, so "a * b + c" becomes (a * b) + c and "a - b - c" becomes (a - b) - c.
             while (stack.Count > 0)
             {
                 // A function marker alone at the bottom means the folded expression is its
@@ -252,8 +267,8 @@ namespace net.taltaza.adql
                     stack.Clear();
                     break;
                 }
-                // Operator on top: its right operand is the expression folded so far and its left
-                // operand is the item below the operator.
+                // Operator on top: its left operand is the item below the operator and its right
+                // operand the expression folded so far, or the part of it that binds tighter.
                 if (stack[stack.Count - 1] is binaryOperatorType)
                 {
                     binaryExprType bet = new binaryExprType();
@@ -262,7 +277,20 @@ namespace net.taltaza.adql
                     bet.Item[0] = (scalarExpressionType) stack[stack.Count - 2];
                     bet.Item[1] = scalarExpression;
                     stack.RemoveRange(stack.Count - 2, 2);
-                    scalarExpression = bet;
+                    // The right operand is only the leftmost part of the folded expression that
+                    // binds tighter: * and / before + and -, equal operators from the left.
+                    bool tight = bet.Oper == binaryOperatorType.MULTIPLY || bet.Oper == binaryOperatorType.DIVIDE;
+                    binaryExprType inner = null;
+                    for (binaryExprType r = scalarExpression as binaryExprType; r != null &&
+                         (tight || r.Oper == binaryOperatorType.PLUS || r.Oper == binaryOperatorType.MINUS); r = r.Item[0] as binaryExprType)
+                        inner = r;
+                    if (inner == null)
+                        scalarExpression = bet;
+                    else
+                    {
+                        bet.Item[1] = inner.Item[0];
+                        inner.Item[0] = bet;
+                    }
                 }
                 else if (stack[stack.Count - 2] is binaryOperatorType)
                 {
