@@ -664,9 +664,8 @@ internal class ADQLYaccClass : SSYacc
 			case ADQLYaccProdP70:
 			{
 				realType real = new realType();
-				// double.Parse uses the current culture, so the decimal separator it accepts
-				// depends on the machine running the parser.
-				real.Value = double.Parse(elem(0));
+				// The literal is read with a decimal point whatever the machine's culture.
+				real.Value = double.Parse(elem(0), System.Globalization.CultureInfo.InvariantCulture);
 				node = real;
 				break;
 			}

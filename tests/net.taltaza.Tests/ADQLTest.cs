@@ -392,6 +392,24 @@ namespace net.taltaza.adql
             }
             
             [Test]
+            public void  WhereRealAtomsDecimalCommaCulture()
+            {
+                // A culture with a decimal comma changes neither the values read nor the text.
+                System.String qry = "select a.col from sometable a, anothertable b where XMatch(a, b, 3.5) and a.col > 4.25";
+                System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try
+                {
+                    selectType st = getadql(qry);
+                    compare(qry, st.ToString());
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                }
+            }
+            
+            [Test]
             public void  WhereComparisonPredType_single_col_signed_int()
             {
                 // The minus sign must survive as part of the literal or as a unary operator so

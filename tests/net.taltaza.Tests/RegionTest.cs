@@ -79,6 +79,33 @@ namespace net.taltaza.region {
         }
 
         [Test]
+        public void CircleFloatJ2KDecimalCommaCulture() {
+
+            // A culture with a decimal comma must not change the radius text.
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try {
+                string q = "circle j2000 1.1 -2.2 3.3";
+                regionType rt = getregion(q);
+                compare(q, rt);
+            } finally {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Test]
+        public void EllipseJ2K() {
+
+            // An ellipse keeps its own keyword, minor radius and position angle.
+            ellipseType e = new ellipseType();
+            e.Center = "10 20";
+            e.Radius = 0.5;
+            e.MinorRadius = 0.2;
+            e.PosAngle = 45;
+            compare("ellipse j2000 10 20 0.5 0.2 45", e);
+        }
+
+        [Test]
         public void PolyCart() {
 
             string q = "poly j2000 1.1 1.2 1.3 2.1 2.2 2.3 3.1 3.2 3.3 4.1 4.2 4.3";

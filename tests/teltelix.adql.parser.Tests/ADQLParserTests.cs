@@ -53,6 +53,22 @@ public class ADQLParserTests
     }
 
     [Test]
+    public void RealLiteral_ReadWithDecimalCommaCulture()
+    {
+        System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            comparisonPredType cp = (comparisonPredType)Parse("select a.x from t a where a.x > 2.5").Where.Condition;
+            Assert.AreEqual(2.5, ((realType)((atomType)cp.Item[1]).Item).Value);
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
+    }
+
+    [Test]
     public void Region_IsReadByTheRegionParser()
     {
         regionSearchType rs = (regionSearchType)Parse(

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 
 namespace net.taltaza.adql
 {
@@ -600,7 +601,7 @@ namespace net.taltaza.adql
         {
             atomType atm = new atomType();
             realType rle = new realType();
-            rle.Value = double.Parse(sp.LT(1).getText());
+            rle.Value = double.Parse(sp.LT(1).getText(), CultureInfo.InvariantCulture);
             // Same unary minus handling as for integers, but LT(0) is not checked for null here.
             if (sp.LT(0).getText().CompareTo("-") == 0
                 && !(stack.Count > 0 && binaryOperatorType.MINUS.Equals(stack[stack.Count - 1]) && sp.LT(-1).getText() != "-"))
@@ -714,7 +715,7 @@ namespace net.taltaza.adql
             // the parse and ToString round trip normalises its text.
             try
             {
-                nt = double.Parse(sp.LT(-1).getText()).ToString();
+                nt = double.Parse(sp.LT(-1).getText(), CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -924,7 +925,7 @@ namespace net.taltaza.adql
             }
             catch
             {
-                rt.Value = double.Parse(s);
+                rt.Value = double.Parse(s, CultureInfo.InvariantCulture);
                 return rt;
             }
         }

@@ -120,7 +120,7 @@ public class realType : numberType {
     public override string ToString () {
         string returnString = "";
 
-        returnString += Value.ToString();
+        returnString += Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
         return returnString;
     }

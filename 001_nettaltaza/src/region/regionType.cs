@@ -75,10 +75,9 @@ namespace net.taltaza.region
             string cspc = (this.Center.Split(' ').Length % 3 == 0)
                          ? "CARTESIAN"
                          : "J2000";
-            // Radius is concatenated with the current culture's number format, so a culture using
-            // a decimal comma writes "0,5" instead of "0.5". Ellipses inherit this method, so an
-            // ellipse renders as a CIRCLE and MinorRadius and PosAngle are dropped.
-            string circleSTR = "CIRCLE " + cspc + " " + Center + " " + Radius;
+            // Radius is written with a decimal point whatever the current culture, as the region
+            // parser reads it. Ellipses write their own text, below.
+            string circleSTR = "CIRCLE " + cspc + " " + Center + " " + Radius.ToString(System.Globalization.CultureInfo.InvariantCulture);
             return circleSTR;
         }
     }
@@ -98,6 +97,17 @@ namespace net.taltaza.region
         [System.Xml.Serialization.XmlAttributeAttribute()]
         [System.ComponentModel.DefaultValueAttribute(angleUnitType.deg)]
         public angleUnitType pos_angle_unit = angleUnitType.deg;
+
+        public override string ToString() {
+            // Written as the circle is, with the minor radius and position angle after the radius:
+            // "ELLIPSE J2000 10 20 0.5 0.2 45".
+            string cspc = (this.Center.Split(' ').Length % 3 == 0)
+                         ? "CARTESIAN"
+                         : "J2000";
+            System.Globalization.CultureInfo inv = System.Globalization.CultureInfo.InvariantCulture;
+            string ellipseSTR = "ELLIPSE " + cspc + " " + Center + " " + Radius.ToString(inv) + " " + MinorRadius.ToString(inv) + " " + PosAngle.ToString(inv);
+            return ellipseSTR;
+        }
     }
     
     /// <remarks/>
