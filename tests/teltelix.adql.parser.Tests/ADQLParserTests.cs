@@ -53,6 +53,13 @@ public class ADQLParserTests
     }
 
     [Test]
+    public void XMatch_OtherComparisonPrintsBack()
+    {
+        Assert.AreEqual("SELECT a.x FROM t a, u b WHERE XMATCH(a, b) > 3.5",
+            Parse("select a.x from t a, u b where xmatch(a, b) > 3.5").ToString());
+    }
+
+    [Test]
     public void RealLiteral_ReadWithDecimalCommaCulture()
     {
         System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;

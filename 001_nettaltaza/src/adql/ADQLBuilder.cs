@@ -728,6 +728,8 @@ namespace net.taltaza.adql
             for (int i = 0; i < xtat.Length; i++)
                 xtat[i] = (xMatchTableAliasType) stack[i];
             xt.Tables = xtat;
+            // Both forms the grammar takes, XMATCH(a, b, d) and XMATCH(a, b) < d, ask for less than d.
+            xt.Comparison = comparisonType.LT;
             xt.Distance = (numberType) stack[stack.Count - 1];
             // The stack is replaced by the single match object, which loadSearchType later returns
             // as the search condition.

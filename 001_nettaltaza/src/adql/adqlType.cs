@@ -50,6 +50,11 @@ public class xMatchType : searchType {
         if (N > 0) {
             returnString = returnString + Tables[N - 1].ToString() ;
         }
+        // A distance below the limit is written as the third argument, the form the SQL parser
+        // reads back; any other comparison follows the brackets, as in "XMATCH(a, b) > 3" (the
+        // symbols are in comparisonType's order).
+        if (Comparison != comparisonType.LT)
+            return returnString + ") " + new string[] { "=", "<>", ">", ">=", "<", "<=" }[(int) Comparison] + " " + Distance.ToString() ;
         returnString = returnString + ", " ;
         returnString = returnString + Distance.ToString() ;
 
