@@ -9,7 +9,7 @@ namespace teltelix.Cas.Jobs
 	{
 		public const string CreateJobSelectStatement = 
 @"
-select max(jobid) as jobid from jobs where webservicesid = @WebServicesId";
+select scope_identity() as jobid";
 
 		public const string StatusJobStatement = 
 @"
@@ -54,8 +54,8 @@ where jobid = @JobId";
 			get
 			{
                 StringBuilder queryStr = new StringBuilder();
-				// The insert and the max(jobid) select run in one transaction, so the caller gets
-				// back the id of the job it just created.
+				// The select of scope_identity() follows the insert in the same batch, so the caller gets
+				// back the id of the job it just created, even while the owner creates another.
 				queryStr.Append("begin transaction ");
 				queryStr.Append(this.CreateJobInsertStatement);
 				queryStr.Append(" ; ");
