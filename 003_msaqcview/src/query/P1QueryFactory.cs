@@ -37,10 +37,11 @@ namespace ms.aq.cview.query {
 				string uid = ((StringCollection)hm[okey])[0];
 				int l =	PrefixDecoder.SeriesNumFromPrefix(sKey);
 				if(sKey==aseries) {
-					xft = (FromTable)ftmap[rss[0]];
+					xft = (FromTable)ftmap[uid];
 					s = tci.Hierachy2Column(uid, out xc, ahs);
 					sc.Add( common.SqlAggLookup(sSets.Agg)+"("+xft.Alias+"."+s+") as YDIM_"+xc+"_"+l);
 				} else {
+					xft = (FromTable)ftmap[uid];
 					s = tci.Hierachy2Column(uid, out xc, ahs) ;
 					sc.Add(xft.Alias+"."+s+" as YDIM_"+xc+"_"+l);
 				}

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text;
 
 using ms.aq.cview.util;
@@ -11,14 +12,14 @@ namespace ms.aq.cview.query
 			StringBuilder sb = new StringBuilder();
 			sb.AppendLine("SELECT");
 			for(int i = 0; i < ct.XCols.Count; i++){
-				sb.AppendLine("\t" + xmax + " as " + ct.XCols[i] + "_MAX,");
-				sb.AppendLine("\t" + xmin + " as " + ct.XCols[i] + "_MIN,");
+				sb.AppendLine("\t" + xmax.ToString(CultureInfo.InvariantCulture) + " as " + ct.XCols[i] + "_MAX,");
+				sb.AppendLine("\t" + xmin.ToString(CultureInfo.InvariantCulture) + " as " + ct.XCols[i] + "_MIN,");
 			}
 			for(int i = 0; i < ct.YCols.Count; i++){
-				sb.AppendLine("\t" + ymax + " as " + ct.YCols[i] + "_MAX,");
-				sb.AppendLine("\t" + ymin + " as " + ct.YCols[i] + "_MIN,");
+				sb.AppendLine("\t" + ymax.ToString(CultureInfo.InvariantCulture) + " as " + ct.YCols[i] + "_MAX,");
+				sb.AppendLine("\t" + ymin.ToString(CultureInfo.InvariantCulture) + " as " + ct.YCols[i] + "_MIN,");
 			}
-			sb.Remove(sb.Length-3,1);
+			sb.Remove(sb.Length-System.Environment.NewLine.Length-1,1);
 			return sb.ToString();
 		}
 		public static string BuildDataQuery(ClotTable ct, float xmin, float xmax, float ymin, float ymax){
@@ -33,10 +34,10 @@ namespace ms.aq.cview.query
 		private static string BuildConstraints(ClotTable ct, float xmin, float xmax, float ymin, float ymax){
 			StringBuilder sb = new StringBuilder();
 			for(int i = 0; i < ct.XCols.Count; i++)
-				sb.AppendLine(ct.XCols[i] + " between " + xmin + " and " + xmax + " AND");
+				sb.AppendLine(ct.XCols[i] + " between " + xmin.ToString(CultureInfo.InvariantCulture) + " and " + xmax.ToString(CultureInfo.InvariantCulture) + " AND");
 			
 			for(int i = 0; i < ct.YCols.Count; i++){
-				sb.Append(ct.YCols[i] + " between " + ymin + " and " + ymax);
+				sb.Append(ct.YCols[i] + " between " + ymin.ToString(CultureInfo.InvariantCulture) + " and " + ymax.ToString(CultureInfo.InvariantCulture));
 				if(i<ct.YCols.Count-1) sb.Append(" AND");
 				sb.AppendLine();
 			}

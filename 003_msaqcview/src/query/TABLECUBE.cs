@@ -41,6 +41,7 @@ namespace ms.aq.cview.query {
             measureList = GetReferencedMeasures(hmap);
             ftmap = CreateHierarchy2TableMap(hmap);
             distinctTables = GetDistinctTables(ftmap);
+            conditions = CreateConditions(sSets, ahs, hmap, ftmap, sSets.GetCollectionsByPrefix(PrefixDecoder.P1_CONSTRAINT_PREFIX));
 
 
             //INITIALISE MEMBERS BY TYPE OF PLOT QUERY
@@ -205,7 +206,7 @@ namespace ms.aq.cview.query {
                         StringCollection tokens = common.UID2Tokens(s);
                         string value = common.debracket(tokens[2]);
                         string table = tokens[0] + "." + tokens[1];
-                        FromTable f = (FromTable)ftmap[table];
+                        FromTable f = (FromTable)ftmap[o];
 
                         flattened += "\t\t(" + f.Alias + "."
                             + tci.Hierachy2Column(table, out fieldname, ahs) + " = "

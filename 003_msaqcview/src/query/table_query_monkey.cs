@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Collections;
 using System.Collections.Specialized;
+using System.Globalization;
 
 using ms.aq.cview.util;
 
@@ -13,7 +14,10 @@ namespace ms.aq.cview.query
 		private table_cube_interface sci;
 		public string BuildFinalQuery(ref SelectionSets ss, string intoTable){ return null; }
 		private string floorIt(string columnName, DBNumber cmin, DBNumber cdif, int pix_span, int block_size){
-			return "floor(("+(pix_span/block_size)+"*(" + columnName + " - " + cmin + "))/"+ cdif +")"; 
+			// DBFloat's ToString follows the current culture, which may write a decimal comma.
+			string min = cmin is DBFloat ? ((double)cmin).ToString(CultureInfo.InvariantCulture) : cmin.ToString();
+			string dif = cdif is DBFloat ? ((double)cdif).ToString(CultureInfo.InvariantCulture) : cdif.ToString();
+			return "floor(("+(pix_span/block_size)+"*(" + columnName + " - " + min + "))/"+ dif +")"; 
 		}
 		private string aliasFromSelection(string selection){
 			string[] parts = selection.Split(' '); return parts[parts.Length-1];
@@ -132,6 +136,7 @@ namespace ms.aq.cview.query
 
 				sb.AppendLine("UNION");
 			}
+			if(sb.Length == 0) throw new Exception("Cannot plot, no series selected.");
 			sb.Remove(sb.Length - 7,6);
 
 			return sb.ToString();

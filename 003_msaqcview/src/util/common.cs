@@ -1,6 +1,7 @@
 namespace ms.aq.cview.util {
 	using System;
 	using System.Collections.Specialized;
+	using System.Globalization;
 
 	public abstract class common {
 
@@ -36,12 +37,13 @@ namespace ms.aq.cview.util {
 		}
 
 		/// <summary>
-		/// Numeric text is emitted unquoted; other text is single-quoted with embedded quotes
-		/// doubled. Null yields ''.
+		/// A finite number written in the invariant form (no thousands separator) is emitted
+		/// unquoted; other text is single-quoted with embedded quotes doubled. Null yields ''.
 		/// </summary>
 		public static string sqlifyValue(string s) {
 			try {
-				double.Parse(s);
+				double d = double.Parse(s, NumberStyles.Float, CultureInfo.InvariantCulture);
+				if(double.IsNaN(d) || double.IsInfinity(d)) throw new FormatException();
 				return s;
 			} catch {
 				return "'"+(s==null?s:s.Replace("'","''"))+"'";

@@ -50,7 +50,7 @@ SELECT relations=null,
 	pkeyh=null
 FROM sysobjects 
 	JOIN syscolumns ON sysobjects.id = syscolumns.id
-	JOIN systypes ON syscolumns.xtype=systypes.xtype
+	JOIN systypes ON syscolumns.xusertype=systypes.xusertype
 WHERE sysobjects.xtype='U' and sysobjects.name = '" + sqlEscape(this.TableName) + @"'
 ORDER BY sysobjects.name,syscolumns.colid
             ";
