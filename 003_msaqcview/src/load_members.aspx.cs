@@ -49,7 +49,7 @@ namespace ms.aq.cview {
 			PrefixDecoder pd = new PrefixDecoder(prefix);
 			
 			if(Request.Params["loadptype"]!=null) {
-				string type = Request.Params["type"];
+				string type = Request.Params["loadptype"];
 				switch(type) {
 					case "p1":
 						members = html_factory.GetP1HTML(tci);

@@ -86,7 +86,7 @@ function setDH(prefix, hUID) {
 	ceb.Toggle(p, byId(p + 'R' + hUID).value);
 }
 
-function start() { if (table) load('loadptype=1&type=p1&prefix=p1r&atab=' + enc(table)); }
+function start() { if (table) load('loadptype=p1&prefix=p1r&atab=' + enc(table)); }
 </script>
 </head>
 <body onload="start()">

@@ -10,7 +10,8 @@ using NUnit.Framework;
 
 // The plot tool's pages as the site joins them: a copy of site/ served in an ASP.NET application
 // domain, its databases on the SQL Server stand-in (started on a free port with a fresh data folder),
-// signed in as the seed's user demo, whose MyDB gets a table pts with three numeric columns and a text one.
+// signed in as the seed's user demo, whose MyDB gets a table pts with three numeric columns and a text one,
+// and a table frac whose float column holds fractions.
 [TestFixture]
 public class PagesTest
 {
@@ -37,7 +38,8 @@ public class PagesTest
 
         Get("Login.aspx", "userid=demo&password=demo");
         foreach (string q in new[] { "create table pts (x int, y int, z float, s varchar(10))",
-            "insert into pts values (0, 0, -50.0, 'a'), (50, 25, 15.5, 'b'), (100, 50, 80.0, 'a')", "create table other (a int)" })
+            "insert into pts values (0, 0, -50.0, 'a'), (50, 25, 15.5, 'b'), (100, 50, 80.0, 'a')", "create table other (a int)",
+            "create table frac (x int, f float)", "insert into frac values (0, 0.25), (1, 0.75)" })
             StringAssert.DoesNotContain("Exception", Get("CasJobs.asmx/SubmitShortJob",
                 "wsid=2&target=MyDB&taskname=t&autocomplete=0&qry=" + Uri.EscapeDataString(q)));
     }
@@ -75,7 +77,7 @@ public class PagesTest
     [Test]
     public void RangeAndSeriesPanesListTheTablesColumns()
     {
-        string range = Get("bp/load_members.aspx", "loadptype=1&type=p1&atab=pts");
+        string range = Get("bp/load_members.aspx", "loadptype=p1&atab=pts");
         StringAssert.Contains("onload=\"window.parent.ptm.SetPlotType();window.parent.ceb.ReToggleAll();\"", range);
         foreach (string c in new[] { "x", "y", "z", "s" })
             StringAssert.Contains("<input title=\"" + c + "\" id=\"p1rs_[" + c + "]\" sel=\"0\" type=\"button\" onclick=\"ceb.Toggle('p1r','[" + c + "]');\"", range);
@@ -104,7 +106,7 @@ public class PagesTest
     [Test]
     public void ASelectionIsPreviewedAndItsPlotComesAsPng()
     {
-        Get("bp/load_members.aspx", "loadptype=1&type=p1&atab=pts");
+        Get("bp/load_members.aspx", "loadptype=p1&atab=pts");
         XmlElement p = Preview("targ=p1r&val=[x]");
         Assert.AreEqual("1", p.GetAttribute("status"));
         p = Preview("targ=p1s1&val=[y]&doplot=true&rez=2&width=320&height=200");
@@ -125,9 +127,28 @@ public class PagesTest
     }
 
     [Test]
+    public void FractionalBinBoundsReachTheQueryAsSqlNumbersUnderACommaCulture()
+    {
+        site.SetCulture("de-DE");
+        try
+        {
+            Get("bp/load_members.aspx", "loadptype=p1&atab=frac");
+            Preview("targ=p1r&val=[x]");
+            XmlElement p = Preview("targ=p1s1&val=[f]&doplot=true&rez=2");
+            Assert.AreEqual("2", p.GetAttribute("status"), p.InnerText);
+            // f from 0.25 to 0.75 over 115 pixels, in blocks of 2
+            StringAssert.Contains("floor((57*(f - 0.25))/0.5)", p["query"].InnerText);
+        }
+        finally
+        {
+            site.SetCulture(null);
+        }
+    }
+
+    [Test]
     public void ATextColumnGivesTheCodesOwnError()
     {
-        Get("bp/load_members.aspx", "loadptype=1&type=p1&atab=pts");
+        Get("bp/load_members.aspx", "loadptype=p1&atab=pts");
         Preview("targ=p1r&val=[x]");
         XmlElement p = Preview("targ=p1s1&val=[s]&doplot=true&rez=2");
         Assert.AreEqual("3", p.GetAttribute("status"));

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Web;
@@ -9,6 +10,7 @@ using System.Web.Hosting;
 public class SiteRunner : MarshalByRefObject
 {
     string cookie;
+    CultureInfo culture;
 
     public static SiteRunner Start(string root)
     {
@@ -17,11 +19,14 @@ public class SiteRunner : MarshalByRefObject
 
     public override object InitializeLifetimeService() { return null; }
 
+    // the culture the following requests run in; null: the machine's
+    public void SetCulture(string name) { culture = name == null ? null : new CultureInfo(name); }
+
     public byte[] Get(string page, string query, out string contentType)
     {
         Request r = new Request(page, query, cookie);
         // on a thread of its own: a page's Response.End aborts the thread that runs it
-        new Thread(() => HttpRuntime.ProcessRequest(r)).Start();
+        new Thread(() => { if (culture != null) Thread.CurrentThread.CurrentCulture = culture; HttpRuntime.ProcessRequest(r); }).Start();
         r.Done.WaitOne();
         if (r.SetCookie != null) cookie = r.SetCookie;
         contentType = r.ContentType;

@@ -47,7 +47,7 @@ namespace ms.aq.cview.query
             bool part1 = false;
             bool part2 = false;
 
-            sb.Append("<div id=\"plotSummary\" style=\"margin:2 0 0 2;\">");
+            sb.Append("<div style=\"margin:2 0 0 2;\">");
 
             sb.Append("<table cellpadding=\"5\" cellspacing=\"0\">");
 
@@ -192,6 +192,7 @@ namespace ms.aq.cview.query
             }
 
             sb.Append("</table>");
+            sb.Append("</div>");
         }
 
         /// <summary>

@@ -152,7 +152,7 @@ namespace ms.aq.cview.util {
 			for(int i =0; i<l2.Length; i++) {
 				if(i==0) first=l2[i].Name;
 				sb.Append("<option value=\""+HttpUtility.HtmlAttributeEncode(l2[i].Name)+"\" onclick=\"setHierarchyLevel('"+HttpUtility.JavaScriptStringEncode(prefix)+"','"+HttpUtility.JavaScriptStringEncode(l.UID)+"','"+HttpUtility.JavaScriptStringEncode(l2[i].Name)+"');setDH('"+HttpUtility.JavaScriptStringEncode(prefix)+"','"+HttpUtility.JavaScriptStringEncode(l.ParentHierarchy.UID)+"');\">");
-				sb.Append(l2[i].Name);
+				sb.Append(HttpUtility.HtmlEncode(l2[i].Name));
 				sb.Append("</option>");
 			}
 			sb.Append("</select>");
@@ -194,6 +194,7 @@ namespace ms.aq.cview.util {
 			sb.AppendLine("<legend>From</legend>");
 			DumpDependentLevels(prefix+"F", ci, sb, h);
 			sb.AppendLine("</fieldset>");
+			sb.AppendLine("</div>");
 			sb.AppendLine("<div id=\""+HttpUtility.HtmlAttributeEncode(prefix+"T"+h.UID)+"\">");
 			sb.AppendLine("<fieldset style=\"margin:5 5 5 5;\">");
 			sb.AppendLine("<legend>To</legend>");
