@@ -24,6 +24,7 @@ namespace ms.aq.cview
 			Stream s = null;
 			if(Session["ISTREAM"] == null) return;
 			else s = (Stream)Session["ISTREAM"];
+			s.Position = 0;
 			byte[] buff = new byte[1024];
 			int total = 0, curr = 0;
 			while(s.CanRead){

@@ -106,6 +106,7 @@ namespace ms.aq.cview
 				clotter.DrawPoints(wres2,out this.Legend);
 
 				clotter.Save(ms);
+				clotter.Dispose();
 				t_plot = (DateTime.Now - dt).TotalSeconds;
 				ms.Position = 0;
 				Session["ISTREAM"] = ms;

@@ -11,7 +11,7 @@ using ms.aq.cview.query;
 using ms.aq.cview.util;
 
 namespace ms.aq.cview.draw {
-    public class Clotter {
+    public class Clotter : IDisposable {
 
         public const int MINIMUM_BAR_WIDTH = 12;
         public const float FULL = -32768;
@@ -184,6 +184,11 @@ namespace ms.aq.cview.draw {
             bMap.Save(s, ImageFormat.Png);
         }
 
+        public void Dispose() {
+            g.Dispose();
+            bMap.Dispose();
+        }
+
         private ArrayList drawCanvas() {
 
             g.FillRectangle(new SolidBrush(BCKGRND), 0, 0, this.Width, this.Height);
@@ -248,7 +253,8 @@ namespace ms.aq.cview.draw {
                 toDraw = tickInfo.x0.Add(tickInfo.dx.Mult(i)).ToString();
                 g.TranslateTransform(r.X + r.Width, r.Y);
                 g.RotateTransform(30);
-                g.DrawString(toDraw, new Font("Arial", 8), new SolidBrush(Clotter.FGRND), new Rectangle(-r.Width, 0, r.Width, r.Height), sf);
+                using(SolidBrush b = new SolidBrush(Clotter.FGRND))
+                    g.DrawString(toDraw, smallFont, b, new Rectangle(-r.Width, 0, r.Width, r.Height), sf);
                 g.RotateTransform(-30);
                 g.TranslateTransform(-(r.X + r.Width), -r.Y);
             }
@@ -283,11 +289,12 @@ namespace ms.aq.cview.draw {
                 toDraw = "" + (tickInfo.dx.Mult(i)).Add(tickInfo.x0);
                 g.TranslateTransform(r.X, r.Y);
                 g.RotateTransform(30);
-                g.DrawString(toDraw, new Font("Arial", 8), p.Brush, 0, 0, sf);
+                g.DrawString(toDraw, smallFont, p.Brush, 0, 0, sf);
                 g.RotateTransform(-30);
                 g.TranslateTransform(-r.X, -r.Y);
 
             }
+            smallFont.Dispose();
 
             return null;
         }
@@ -462,6 +469,7 @@ namespace ms.aq.cview.draw {
                     rst[i].X = (int)dr[0];
                 }
                 catch( InvalidCastException ) {
+                    rst[i].X = Settings.AXI_UNDEF;
                     continue;
                 }
                 o = dr[rst[i].ColumnLabel];

@@ -35,6 +35,7 @@ namespace ms.aq.cview.util
 			float _r = 0, _g =0, _b = 0;
 			HSVConverter.HSVtoRGB(out _r,out _g, out _b, HSVColor.H, HSVColor.S, HSVColor.V);
 			R = (int)_r; G = (int)_g; B = (int)_b;
+			PColor = Color.FromArgb(R,G,B);
 		}
 	}
 	public class TickVal{ public DBNumber x0, dx; public int n; }
