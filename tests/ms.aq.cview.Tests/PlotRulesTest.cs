@@ -1,14 +1,20 @@
 using System;
+using System.Collections;
+using System.Collections.Specialized;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
 using ms.aq.cview.draw;
 using ms.aq.cview.query;
 using ms.aq.cview.util;
 using NUnit.Framework;
 
-// Rules the plot rests on that need no database: where Clotter puts a bin, and the selection sets.
+// Rules the plot rests on that need no database: where Clotter puts a bin, the selection sets, the SQL and
+// markup built from them.
 [TestFixture]
 public class PlotRulesTest
 {
@@ -19,6 +25,13 @@ public class PlotRulesTest
         ss.AddSelection("p1r", "[x]");
         ss.AddSelection("p1s1", "[y]");
         return ss;
+    }
+
+    // a table_cube_interface left without its CasJobs (whose making reads the site's settings): the rules
+    // below ask it for no query
+    static table_cube_interface NoQueries()
+    {
+        return (table_cube_interface)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(table_cube_interface));
     }
 
     static DataSet Table(string[] names, params object[] values)
@@ -79,5 +92,88 @@ public class PlotRulesTest
         Assert.AreEqual(new[] { "[x]" }, ss.GetAllTokens().Cast<string>().ToArray());
         ss.PlotType = "p2";
         Assert.AreEqual(0, ss.GetAllTokens().Count);
+    }
+
+    [Test]
+    public void PostQueriesWriteTheirBoundsAsSqlNumbersUnderACommaCulture()
+    {
+        ClotTable ct = new ClotTable();
+        ct.TableName = "t";
+        ct.XCols.Add("XDIM_x");
+        ct.YCols.Add("YDIM_y_1");
+        string nl = Environment.NewLine;
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Assert.AreEqual("SELECT" + nl + "\t1.5 as XDIM_x_MAX," + nl + "\t0.5 as XDIM_x_MIN," + nl + "\t3.5 as YDIM_y_1_MAX," + nl
+                + "\t2.5 as YDIM_y_1_MIN" + nl, PostQueryFactory.BuildMinMax(ct, 0.5f, 1.5f, 2.5f, 3.5f));
+            Assert.AreEqual("SELECT * FROM t" + nl + "WHERE" + nl + "XDIM_x between 0.5 and 1.5 AND" + nl + "YDIM_y_1 between 2.5 and 3.5" + nl,
+                PostQueryFactory.BuildDataQuery(ct, 0.5f, 1.5f, 2.5f, 3.5f));
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
+    }
+
+    [Test]
+    public void OnlyPlainFiniteNumbersGoIntoSqlUnquoted()
+    {
+        Assert.AreEqual("2.5", common.sqlifyValue("2.5"));
+        Assert.AreEqual("'1,000'", common.sqlifyValue("1,000"));
+        Assert.AreEqual("'NaN'", common.sqlifyValue("NaN"));
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Assert.AreEqual("'1,5'", common.sqlifyValue("1,5"));
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
+    }
+
+    [Test]
+    public void QueryInfoKeepsTheSeriesConstraintsAsConditions()
+    {
+        SelectionSets ss = XAgainstY();
+        ss.AddSelection("p1c1", "[s].[s].[a]");
+        Hashtable ahs = new Hashtable(), dims = new Hashtable();
+        StringCollection conditions = new QueryInfoManager(ref ahs, ref dims, ref ss, "pts", NoQueries()).GetConditions();
+        Assert.AreEqual(1, conditions.Count);
+        StringAssert.Contains(" = 'a')", conditions[0]);
+    }
+
+    [Test]
+    public void EachSeriesColumnIsQualifiedWithItsOwnTable()
+    {
+        SelectionSets ss = XAgainstY();
+        ss.AddSelection("p1s2", "[z]");
+        ss.ActiveSeries = 1;
+        ss.Agg = AggregateFunctions.Avg;
+        Hashtable ftmap = new Hashtable();
+        foreach (string[] t in new[] { new[] { "[x]", "a" }, new[] { "[y]", "b" }, new[] { "[z]", "c" } })
+        {
+            FromTable f = new FromTable();
+            f.Table = "t" + t[1];
+            f.Alias = t[1];
+            ftmap[t[0]] = f;
+        }
+        Hashtable series = new Hashtable();
+        series["p1s1"] = ss.GetCollection("p1s1");
+        series["p1s2"] = ss.GetCollection("p1s2");
+        StringCollection sel = new P1QueryFactory(NoQueries()).GetSelections(ss, ftmap, new Hashtable(), series);
+        CollectionAssert.AreEquivalent(new[] { "a.[x] as XDIM_a", "avg(b.[y]) as YDIM_a_1", "c.[z] as YDIM_a_2" }, sel.Cast<string>().ToArray());
+    }
+
+    [Test]
+    public void ADeepHierarchysFromBlockClosesBeforeItsToBlock()
+    {
+        VHierarchy vh = new VHierarchy("h", new VDimension("d", VDType.DEEP, null, null), "t", VHType.DEEP);
+        string html = html_factory.GetHierarchyHTML(NoQueries(), "p1s1", vh);
+        StringAssert.Contains("</fieldset>" + Environment.NewLine + "</div>" + Environment.NewLine + "<div id=\"p1s1T[d].[h]\">", html);
+        Assert.AreEqual(Regex.Matches(html, "<div").Count, Regex.Matches(html, "</div>").Count);
     }
 }
