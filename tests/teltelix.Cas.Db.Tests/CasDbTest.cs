@@ -131,6 +131,15 @@ public class CasDbTest
     }
 
     [Test]
+    public void NotesAreShownAsText()
+    {
+        CasNotes cn = new CasNotes();
+        cn.AddNote(DEMO, "SAMPLE", "objects", "mag < 5 & bright", CasDBObjType.TABLE);
+        StringAssert.Contains("mag &lt; 5 &amp; bright", cn.GetObjNotesHTML(DEMO, "SAMPLE", "objects", CasDBObjType.TABLE));
+        cn.PurgeObjNotes(DEMO, "SAMPLE", "objects", CasDBObjType.TABLE);
+    }
+
+    [Test]
     public void ServerAndQueueChoice()
     {
         CasServers s = new CasServers();

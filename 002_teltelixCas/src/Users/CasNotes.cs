@@ -134,7 +134,7 @@ order by time asc
             foreach (DataRow r in ds.Tables[0].Rows)
             {
                 result.AppendLine("<div><table class=\"notesTab\"><tr><td>");
-                result.Append(r["userid"] as string);
+                result.Append(System.Net.WebUtility.HtmlEncode(r["userid"] as string));
                 long authorWsId = (long)r["author"];
                 result.AppendLine("</td><td style=\"width:100%;\">&nbsp;</td><td>");
                 
@@ -142,7 +142,7 @@ order by time asc
                 result.Append (r["time"].ToString ());
                 result.AppendLine("</td></tr></table></div>");
                 string note = r["note"] as string;
-                note = System.Text.RegularExpressions.Regex.Replace(note, @"\</?script\>", "");
+                note = System.Net.WebUtility.HtmlEncode(note);
                 result.AppendLine(note);
             }
             return result.ToString();
