@@ -157,6 +157,24 @@ public class CasDbTest
     }
 
     [Test]
+    public void LowestQueueOfATargetWithTwoServersOnItsLowestQueue()
+    {
+        string insert = "insert into servers (name, queue, target, usr, host, cat, execlimit, password, cstringextra, rank) values ";
+        SqlFactory.nonselect(insert + "('TRIO_Q500', 500, 'TRIO', 'u', 'h', 'sample', 0, 'p', '', 2)");
+        SqlFactory.nonselect(insert + "('TRIO_Q1A', 1, 'TRIO', 'u', 'h', 'sample', 0, 'p', '', 1)");
+        SqlFactory.nonselect(insert + "('TRIO_Q1B', 1, 'TRIO', 'u', 'h', 'sample', 0, 'p', '', 1)");
+        try
+        {
+            Assert.AreEqual(1, new CasServers().GetTwoLowestQueues(DEMO, "TRIO")[0].Queue);
+            Assert.IsFalse(new CasServers().IsInLowestQueue(DEMO, 60, "TRIO"));
+        }
+        finally
+        {
+            SqlFactory.nonselect("delete from servers where target = 'TRIO'");
+        }
+    }
+
+    [Test]
     public void GroupsAreCreatedAndMembersInvitedAndRemoved()
     {
         CasGroups g = new CasGroups();

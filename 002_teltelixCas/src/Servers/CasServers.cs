@@ -146,12 +146,14 @@ order by s1.queue
 				}
 
 				// Any other row count falls back to every server visible to the service account
-				// for this target, so the result may hold any number of servers.
+				// for this target, so the result may hold any number of servers; they are put in
+				// queue order, so [0] is the lowest queue here too.
 				Server[] servers = FindServerByTarget(ID.SERVICE_ID, wsid, context);
 				if(servers.Length < 1)
 				{
 					throw new Exception("'" + context + "' does not exist");
 				}
+				Array.Sort(servers, delegate(Server a, Server b) { return a.Queue.CompareTo(b.Queue); });
 
 				return servers;
 			}
