@@ -68,7 +68,7 @@ public class ServicesTest
     [Test]
     public void SubmitJob_TheRunnerFinishesIt_AndTheEndMailLands()
     {
-        string jobId = Value(CasJobs("SubmitJob", Demo + "&" + Query("select count(*) as n from objects") + "&target=SAMPLE&taskname=long&estimate=0&autocomplete=0"));
+        string jobId = Value(CasJobs("SubmitJob", Demo + "&" + Query("select count(*) as n into mydb.counted from objects") + "&target=SAMPLE&taskname=long&estimate=0&autocomplete=0"));
         int status = WaitEnd("2", jobId);
         string job = CasJobs("FindJob", "wsId=2&predicate=" + Uri.EscapeDataString("jobid = " + jobId));
         Assert.AreEqual(5, status, job);
@@ -89,9 +89,9 @@ public class ServicesTest
     public void CancelJob_AQueuedJobEndsCancelled_OthersMayNotCancelIt()
     {
         // a slow job ahead of it keeps the runner busy while the second is cancelled
-        CasJobs("SubmitJob", Demo + "&" + Query("select count(*) as n from objects a, objects b, objects c, objects d, objects e, objects f, objects g")
+        CasJobs("SubmitJob", Demo + "&" + Query("select count(*) as n into mydb.slow from objects a, objects b, objects c, objects d, objects e, objects f, objects g")
             + "&target=SAMPLE&taskname=slow&estimate=0&autocomplete=0");
-        string jobId = Value(CasJobs("SubmitJob", Demo + "&" + Query("select count(*) as n from objects") + "&target=SAMPLE&taskname=tocancel&estimate=0&autocomplete=0"));
+        string jobId = Value(CasJobs("SubmitJob", Demo + "&" + Query("select count(*) as n into mydb.tocancel from objects") + "&target=SAMPLE&taskname=tocancel&estimate=0&autocomplete=0"));
         StringAssert.Contains("You do not have permission to cancel this query.", CasJobs("CancelJob", "wsId=3&jobId=" + jobId));
         CasJobs("CancelJob", "wsId=2&jobId=" + jobId);
         Assert.AreEqual(3, WaitEnd("2", jobId));
@@ -108,7 +108,7 @@ public class ServicesTest
     [Test]
     public void FindJobDataSet_AndFindJobWithStatusDataSet_ListTheUsersJobs()
     {
-        string jobId = Value(CasJobs("SubmitJob", Demo + "&" + Query("select count(*) from objects") + "&target=SAMPLE&taskname=listed&estimate=0&autocomplete=0"));
+        string jobId = Value(CasJobs("SubmitJob", Demo + "&" + Query("select count(*) as n into mydb.listed from objects") + "&target=SAMPLE&taskname=listed&estimate=0&autocomplete=0"));
         StringAssert.Contains("<taskname>listed</taskname>", CasJobs("FindJobDataSet", "wsId=2&predicate=" + Uri.EscapeDataString("jobid = " + jobId)));
         StringAssert.Contains("<taskname>listed</taskname>", CasJobs("FindJobWithStatusDataSet",
             "wsId=2&setSize=100&position=0&select=jobid,taskname&where=&justCount=false&maxChars=60"));

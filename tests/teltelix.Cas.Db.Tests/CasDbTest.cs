@@ -131,6 +131,13 @@ public class CasDbTest
     }
 
     [Test]
+    public void LongJobWithoutIntoOutsideMyDBIsRefused()
+    {
+        Exception e = Assert.Throws<Exception>(() => new CasJobs().SubmitJob(DEMO, "select objid from objects", "SAMPLE", "long plain", 1, 0));
+        Assert.AreEqual("Queries submitted to longer queues must be directed to mydb", e.Message);
+    }
+
+    [Test]
     public void NotesAreShownAsText()
     {
         CasNotes cn = new CasNotes();

@@ -83,9 +83,9 @@ namespace teltelix.Cas.Jobs
             }
 
             CasServers srvs = new CasServers();
-            if (srvs.IsInLowestQueue (wsId, estimate, target) && qry.ToUpper ().IndexOf ("INTO") == -1 && target.ToUpper().CompareTo ("MYDB") != 0 )
+            if (!srvs.IsInLowestQueue (wsId, estimate, target) && qry.ToUpper ().IndexOf ("INTO") == -1 && target.ToUpper().CompareTo ("MYDB") != 0 )
             {
-				if ( qry.ToUpper ().IndexOf ("EXEC") == -1 && qry.ToUpper ().Trim ().StartsWith ("select"))
+				if ( qry.ToUpper ().IndexOf ("EXEC") == -1 && qry.ToUpper ().Trim ().StartsWith ("SELECT"))
 				{    
 					throw new Exception("Queries submitted to longer queues must be directed to mydb");
 				}
