@@ -138,6 +138,18 @@ public class CasDbTest
     }
 
     [Test]
+    public void JobSearchesWithAnOrStayWithinTheCallersJobs()
+    {
+        CasJobs.CreateJob(DEMO, "select objid from objects", "select objid from objects", "SAMPLE", "ours", 1, 0);
+        CasJobs.CreateJob(other, "select objid from objects", "select objid from objects", "SAMPLE", "theirs", 1, 0);
+        string either = "taskname = 'ours' or taskname = 'theirs'";
+        Job[] found = new CasJobs().FindJob(DEMO, either);
+        Assert.AreEqual(new[] { "ours" }, Array.ConvertAll(found, j => j.TaskName));
+        DataTable listed = new CasJobs().FindJobWithStatusDataSet(DEMO, 50, 0, "jobid,taskname", either, false, -1).Tables[0];
+        Assert.AreEqual(new[] { "ours" }, Array.ConvertAll(listed.Select(), r => r["taskname"]));
+    }
+
+    [Test]
     public void NotesAreShownAsText()
     {
         CasNotes cn = new CasNotes();

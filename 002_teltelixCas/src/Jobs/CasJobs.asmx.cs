@@ -4,6 +4,8 @@ using System.Collections;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Globalization;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Services;
 using System.Web.Services.Protocols;
@@ -424,6 +426,45 @@ namespace teltelix.Cas.Jobs
 
         }
 
+        // The words a caller's select or where text may hold: the columns of jobs (j, jj) and status (s), the
+        // words of a where clause and order by, and the functions of the job list's select (ViewJobs).
+        static readonly string[] JobWords = ("jobid webservicesid taskname outputloc status hostip message query " +
+            "modifiedquery estimate target autocomplete sendemail outputtype ip created_table params timesubmit " +
+            "vtimesubmit timestart timeend rows visibility text html and or not like in between is null order by " +
+            "asc desc as convert datepart rtrim varchar char hh mi ss").Split(' ');
+
+        /// <summary>
+        /// A caller's select or where text for a query on jobs: each quoted or numeric value becomes a parameter
+        /// of job and a name after "as" is bracketed; another word than JobWords, another sign (a comment, a ';')
+        /// or a parenthesis closed before it opened is refused, so the text only names and compares columns.
+        /// </summary>
+        static string JobsSql(JobPub job, string text)
+        {
+            int depth = 0;
+            bool alias = false;
+            return Regex.Replace(text, @"(?<str>'(?:[^']|'')*')|(?<num>\d+(\.\d+)?)|(?:jj?\.|s\.)?(?<word>[a-z_]\w*)|(?<open>\()|(?<close>\))|<>|!=|[<>]=?|[=,*+\s]|-(?!-)|(?<bad>.)",
+                delegate(Match m)
+                {
+                    string sql = " @v" + job.Keys.Count + " ";
+                    if (m.Groups["str"].Success)
+                        job.Add(sql.Trim(), new JobInfo(SqlDbType.VarChar, m.Length, m.Value.Substring(1, m.Length - 2).Replace("''", "'")));
+                    else if (m.Groups["num"].Success)
+                        job.Add(sql.Trim(), new JobInfo(SqlDbType.Decimal, 0, decimal.Parse(m.Value, CultureInfo.InvariantCulture)));
+                    else if (alias && m.Groups["word"].Length == m.Length)
+                        sql = "[" + m.Value + "]";
+                    else if (m.Groups["bad"].Success || (m.Groups["close"].Success && --depth < 0) ||
+                        (m.Groups["word"].Success && Array.IndexOf(JobWords, m.Groups["word"].Value.ToLowerInvariant()) < 0))
+                        throw new CasJobsException("'" + m.Value + "' cannot be used in a search of jobs.");
+                    else
+                        sql = m.Value;
+                    if (m.Groups["open"].Success)
+                        depth++;
+                    if (m.Value.Trim().Length > 0)
+                        alias = m.Value.ToLowerInvariant() == "as";
+                    return sql;
+                }, RegexOptions.IgnoreCase);
+        }
+
         [WebMethod(Description = "Searches a usr's jobs with parameters given in predicate.  Predicate is " +
             "of where clause form, ex. 'taskname=\"some_name\" and rows=some_number")]
         public DataSet FindJobDataSet(long wsId, string predicate)
@@ -454,9 +495,13 @@ namespace teltelix.Cas.Jobs
             }
 
             JobPub c = new JobPub();
+            predicate = JobsSql(c, predicate);
 
+			// The predicate is bracketed, so an "or" in it stays within the user's jobs
 			if (predicate.Length > 1 && privileged==false)
-				SELECT_JOBS += " and ";
+				predicate = " and (" + predicate + ")";
+			else if (predicate.Trim().Length == 0 && privileged)
+				predicate = "1 = 1";
 
 			SELECT_JOBS += predicate;
 
@@ -485,9 +530,11 @@ namespace teltelix.Cas.Jobs
             {
                 select = "*";
             }
+            select = JobsSql(job, select);
 
+            where = where == null ? "" : JobsSql(job, where);
             if (where.Length > 1)
-                where = " and " + where;
+                where = " and (" + where + ")";
 
 
             string FIND_JOBS_WITH_STATUS;
