@@ -168,7 +168,7 @@ namespace teltelix.Cas.Jobs
             string result = null;
             try
             {
-                SubmitShortJob(wsId, "SET PARSEONLY ON " + qry.Replace("go","  "),
+                SubmitShortJob(wsId, "SET PARSEONLY ON " + Regex.Replace(qry, @"^[ \t]*go[ \t]*\r?$", "  ", RegexOptions.IgnoreCase | RegexOptions.Multiline),
                     context, "__SYSTEM__ SYNTAX" ,0);
             }
             catch (Exception e)
@@ -421,6 +421,8 @@ namespace teltelix.Cas.Jobs
             job.addJobId(jobId);
             job.SetValue("@WebServicesId", (object)wsId);
             object statusnum = SqlFactory.scalar(job, "\r\nselect status from jobs where jobid = @JobId\r\nand webservicesid = @WebServicesId");
+            if (statusnum == null)
+                throw new CasJobsException("Job " + jobId + " was not found.");
 
             return int.Parse(statusnum.ToString());
 
