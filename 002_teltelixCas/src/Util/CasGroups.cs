@@ -86,7 +86,7 @@ and gm.gid = p.gid and gm.webservicesid = @YOURS and gm.status = 2",
             j.Add("@WSID", new JobInfo(SqlDbType.BigInt, 0, wsid));
             long gid = Convert.ToInt64(SqlFactory.scalar(j, @"
 insert into groups (name, description, owner) values (@NAME, @DESCRIPTION, @WSID) ;
-select max(gid) from groups where owner = @WSID"));
+select scope_identity()"));
             SqlFactory.nonselect_param("insert into groupmembers (gid, webservicesid, status) values (@GID, @WSID, 2)",
                 GidWsidParams, GidWsidTypes, GidWsidSizes, gid, wsid);
         }
