@@ -105,6 +105,7 @@ public class CasDbTest
         StringAssert.Contains("is published", Assert.Catch(() => new MyDBJobs().DeleteTables(DEMO, "Shared", ',')).Message);
         StringAssert.Contains("is published", Assert.Catch(() => new CasJobs().SubmitShortJob(DEMO, "drop table mydb.shared", "MyDB", "drop shared", 0)).Message);
         StringAssert.Contains("is published", Assert.Catch(() => new CasJobs().SubmitShortJob(DEMO, "drop table shared;\r\nselect 1", "MyDB", "drop shared", 0)).Message);
+        StringAssert.Contains("is published", Assert.Catch(() => new CasJobs().SubmitShortJob(DEMO, "drop table [shared]", "MyDB", "drop shared", 0)).Message);
         CollectionAssert.Contains(new MyDBJobs().Tables(DEMO), "shared");
     }
 

@@ -118,7 +118,7 @@ namespace teltelix.Cas.Util
             Match m;
             for (m = isDropRx.Match(qry); m.Success; m = m.NextMatch())
             {
-               tbl = Regex.Replace(m.Result("$1"), @"^mydb\.", "", RegexOptions.IgnoreCase);
+               tbl = Regex.Replace(m.Result("$1").Replace("[", "").Replace("]", ""), @"^mydb\.", "", RegexOptions.IgnoreCase);
                if (pubTables.Cast<string>().Contains(tbl, StringComparer.OrdinalIgnoreCase))
                {
                    throw new Exception(tbl + " is published.  You must unpublish this table before you can drop it.");
