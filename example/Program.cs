@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Xml.Serialization;
 
@@ -28,11 +29,11 @@ class Program
                 edu.pelsalia.stc.circleType circle = new edu.pelsalia.stc.circleType();
                 edu.pelsalia.stc.pos2VectorType pos = new edu.pelsalia.stc.pos2VectorType();
                 pos.CoordValue = new edu.pelsalia.stc.coord2ValueType();
-                pos.CoordValue.Item = new double[] { double.Parse(args[1]), double.Parse(args[2]) };
+                pos.CoordValue.Item = new double[] { double.Parse(args[1], CultureInfo.InvariantCulture), double.Parse(args[2], CultureInfo.InvariantCulture) };
                 circle.Center = new edu.pelsalia.stc.coordsType();
                 circle.Center.Item = pos;
                 circle.Center.ItemElementName = edu.pelsalia.stc.ItemChoiceType5.Pos2Vector;
-                circle.Radius = double.Parse(args[3]);
+                circle.Radius = double.Parse(args[3], CultureInfo.InvariantCulture);
                 Show(circle);
                 return 0;
             case "psdata":

@@ -62,6 +62,24 @@ public class LibrariesTest
     }
 
     [Test]
+    public void StcCircleTextKeepsItsPointUnderACommaCulture()
+    {
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            edu.pelsalia.stc.circleType circle = new edu.pelsalia.stc.circleType();
+            circle.Center = Pos(10.5, -3.25);
+            circle.Radius = 0.1;
+            Assert.AreEqual("REGION('CIRCLE J2000 10.5 -3.25 0.1')", circle.ToString());
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
+    }
+
+    [Test]
     public void StcVectorPositionsWithoutCoordValueGiveText()
     {
         Assert.AreEqual("", RoundTrip(new edu.pelsalia.stc.pos2VectorType()).ToString());

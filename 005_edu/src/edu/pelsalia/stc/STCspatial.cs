@@ -283,10 +283,10 @@ namespace edu.pelsalia.stc {
             // entries. Any other choice fails the cast, and a shorter array fails the indexing.
             String retval = "J2000";
             double[] arr = (double[]) Item;
-            // For example, Item {10.5, -3.25} gives "J2000 10.5 -3.25". The numbers are formatted
-            // with the current culture, so the decimal separator follows it.
-            retval += " " + arr[0].ToString();
-            retval += " " + arr[1].ToString();
+            // For example, Item {10.5, -3.25} gives "J2000 10.5 -3.25". The numbers are written
+            // with a decimal point whatever the current culture.
+            retval += " " + arr[0].ToString(System.Globalization.CultureInfo.InvariantCulture);
+            retval += " " + arr[1].ToString(System.Globalization.CultureInfo.InvariantCulture);
             return retval;
         }
         
@@ -342,11 +342,11 @@ namespace edu.pelsalia.stc {
             // This expects Item to hold the "Value" choice as a double[] with at least three
             // entries. The "Reference" string fails the cast.
             double[] arr = (double[]) Item;
-            // For example, Item {1, 0, 0.5} gives "CARTESIAN 1 0 0.5". The formatting follows the
-            // current culture.
-            retval += " " + arr[0].ToString();
-            retval += " " + arr[1].ToString();
-            retval += " " + arr[2].ToString();
+            // For example, Item {1, 0, 0.5} gives "CARTESIAN 1 0 0.5", with a decimal point
+            // whatever the current culture.
+            retval += " " + arr[0].ToString(System.Globalization.CultureInfo.InvariantCulture);
+            retval += " " + arr[1].ToString(System.Globalization.CultureInfo.InvariantCulture);
+            retval += " " + arr[2].ToString(System.Globalization.CultureInfo.InvariantCulture);
             return retval;
         }
     }
@@ -519,9 +519,9 @@ namespace edu.pelsalia.stc {
             // coordsType.ToString, so Center and its Item must both be set.
             String retval = "REGION('CIRCLE";
             retval += " "+Center.ToString();
-            // The radius is written as a bare number. radius_unit does not appear in the text, and
-            // the current culture decides the decimal separator.
-            retval += " "+Radius.ToString();
+            // The radius is written as a bare number with a decimal point whatever the current
+            // culture. radius_unit does not appear in the text.
+            retval += " "+Radius.ToString(System.Globalization.CultureInfo.InvariantCulture);
             retval += "')";
             return retval;
         }
