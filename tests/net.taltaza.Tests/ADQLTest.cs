@@ -338,7 +338,19 @@ namespace net.taltaza.adql
                 
                 st = getadql("select a.col from sometable a where (a.p = 1 or a.q = 2) and a.r = 3");
                 intersectionSearchType ist = (intersectionSearchType) st.Where.Condition;
-                Assert.IsInstanceOf(typeof(unionSearchType), ist.Condition[0]);
+                Assert.IsInstanceOf(typeof(unionSearchType), ((closedSearchType) ist.Condition[0]).Condition);
+            }
+            
+            [Test]
+            public void  WhereBracketedConditionAfterAnd()
+            {
+                // A bracketed condition after the first keeps its brackets: a.p = 1 AND (a.q = 2 OR a.r = 3).
+                System.String qry = "select a.col from sometable a where a.p = 1 and (a.q = 2 or a.r = 3)";
+                
+                selectType st = getadql(qry);
+                intersectionSearchType ist = (intersectionSearchType) st.Where.Condition;
+                Assert.IsInstanceOf(typeof(unionSearchType), ((closedSearchType) ist.Condition[1]).Condition);
+                compare(qry, st.ToString());
             }
             
             [Test]
@@ -455,11 +467,8 @@ namespace net.taltaza.adql
             }
             
             [Test]
-            [Ignore("works, but misses xtra parens")]
             public void WhereExpressionParen2()
             {
-                // This test is skipped because the redundant parentheses around each condition are
-                // dropped when printed.
                 System.String qry = "select top 30 zza.ra from sdss:photoprimary zza where (zza.run=125) or (zza.run=94)";
                 
                 selectType st = getadql(qry);

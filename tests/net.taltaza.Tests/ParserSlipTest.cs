@@ -32,6 +32,14 @@ namespace net.taltaza.adql
         }
 
         [Test]
+        public void UnaryMinusOnColumn()
+        {
+            // A "-" before a column is kept as a unary minus, but not the binary minus before it.
+            selectType st = parse("select -a.c, a.d - a.e, a.d - -a.e from t a");
+            Assert.AreEqual("SELECT - a.c, a.d - a.e, a.d - - a.e FROM t a", st.ToString().Trim());
+        }
+
+        [Test]
         public void RegionQueryXmlRoundTrip()
         {
             selectType st = parse("select a.c from t a where region('circle j2000 1 2 3')");

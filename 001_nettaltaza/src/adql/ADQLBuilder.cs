@@ -32,15 +32,16 @@ namespace net.taltaza.adql
         /// </summary>
         private searchType lastSearchType;
         /// <summary>
-        /// Set by AddWhereComparison right after a bracketed search condition, so that an AND
-        /// after the brackets joins the whole condition so far.
+        /// Outer WHERE condition and the AND/OR before the bracket, saved in pairs by OpenSearch
+        /// while a bracketed search condition is built and restored by CloseSearch.
         /// </summary>
-        private bool closedSearch;
+        private ArrayList searchStack;
 
 		public ADQLBuilder()
 		{
 			stack = new ArrayList();
             exprStack = new ArrayList();
+            searchStack = new ArrayList();
 		}
         /// <summary>
         /// return the build select type
@@ -217,7 +218,7 @@ namespace net.taltaza.adql
                     if (lastSearchType is intersectionSearchType)
                     {
                         intersectionSearchType ist = (intersectionSearchType) lastSearchType;
-                        unionSearchType prior = closedSearch ? null : st.Where.Condition as unionSearchType;
+                        unionSearchType prior = st.Where.Condition as unionSearchType;
                         ist.Condition = new searchType[] { prior == null ? st.Where.Condition : prior.Condition[1], search };
                         if (prior == null)
                             st.Where.Condition = ist;
@@ -234,9 +235,6 @@ namespace net.taltaza.adql
                         throw new Exception("something not implemented");
                 }
             }
-            // The stack is empty only after a bracketed search condition, whose predicates were
-            // each added by their own call.
-            closedSearch = search == null;
         }
         /// <summary>
         /// complete building of expression
@@ -371,6 +369,19 @@ namespace net.taltaza.adql
             }
         }
         /// <summary>
+        /// complete building of a bracketed search condition, stacked as one predicate
+        /// for the outer condition saved by OpenSearch
+        /// </summary>
+        public void CloseSearch()
+        {
+            closedSearchType cst = new closedSearchType();
+            cst.Condition = st.Where.Condition;
+            st.Where.Condition = (searchType) searchStack[searchStack.Count - 2];
+            lastSearchType = (searchType) searchStack[searchStack.Count - 1];
+            searchStack.RemoveRange(searchStack.Count - 2, 2);
+            stack.Add(cst);
+        }
+        /// <summary>
         /// start building an expression, for math and aggrates
         /// pushes a new stack onto a stack, this is undone in closedExpression
         /// </summary>
@@ -381,6 +392,16 @@ namespace net.taltaza.adql
             if (stack.Count > 0)
                 exprStack.Add(stack);
             stack = new ArrayList();
+        }
+        /// <summary>
+        /// start building a bracketed search condition apart from the condition so far,
+        /// this is undone in CloseSearch
+        /// </summary>
+        public void OpenSearch()
+        {
+            searchStack.Add(st.Where.Condition);
+            searchStack.Add(lastSearchType);
+            st.Where.Condition = null;
         }
         /// <summary>
         /// determines what aggregate is used and starts building
@@ -470,7 +491,18 @@ namespace net.taltaza.adql
         /// </summary>
         public void StackDBObject()
         {
-            stack.Add(makeDBObject());
+            object o = makeDBObject();
+            // A "-" before a column that is not the binary minus just stacked is a unary minus,
+            // told apart as in StackIntAtom.
+            if (sp.LT(0) != null && sp.LT(0).getText() != null && sp.LT(0).getText().CompareTo("-") == 0
+                && !(stack.Count > 0 && binaryOperatorType.MINUS.Equals(stack[stack.Count - 1]) && sp.LT(-1).getText() != "-"))
+            {
+                unaryExprType uet = new unaryExprType();
+                uet.Oper = unaryOperatorType.MINUS;
+                uet.Item = (scalarExpressionType) o;
+                o = uet;
+            }
+            stack.Add(o);
         }
         /// <summary>
         /// stack an int atom
@@ -844,9 +876,9 @@ namespace net.taltaza.adql
                 stack.Clear();
                 return xmt;
             }
-            else if (stack[0] is regionSearchType)
+            else if (stack[0] is regionSearchType || stack[0] is closedSearchType)
             {
-                regionSearchType rst = (regionSearchType) stack[0];
+                searchType rst = (searchType) stack[0];
                 stack.Clear();
                 return rst;
             }

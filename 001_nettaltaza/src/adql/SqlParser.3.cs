@@ -815,8 +815,14 @@ namespace net.taltaza.adql {
                             }
                             if (synPredMatched601) {
                                 this.match(OPENROUNDBRACKET);
+                                if (0 == inputState.guessing) {
+                                    adqlb.OpenSearch();
+                                }
                                 searchCondition();
                                 this.match(CLOSEROUNDBRACKET);
+                                if (0 == inputState.guessing) {
+                                    adqlb.CloseSearch();
+                                }
                             } else if ((tokenSet_18_.member(this.LA(1)))) {
                                 expression();
                                 switch (this.LA(1)) {
