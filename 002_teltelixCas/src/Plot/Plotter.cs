@@ -246,9 +246,11 @@ namespace teltelix.Cas.Plot {
                     try {
                         if (!r.Read())
                             break;
-                        // a row without both values has no point
-                        if (r.IsDBNull(r.GetOrdinal(X_COL)) || r.IsDBNull(r.GetOrdinal(Y_COL)))
+                        // a row without both values has no point, but counts as read
+                        if (r.IsDBNull(r.GetOrdinal(X_COL)) || r.IsDBNull(r.GetOrdinal(Y_COL))) {
+                            count++;
                             continue;
+                        }
                         for (int i = 0; i < r.FieldCount; i++) {
                             switch (r.GetName(i)) {
                                 case X_COL:
