@@ -1,5 +1,5 @@
 // Replacement of the ANTLR 2 C# runtime's antlr.collections.impl.BitSet, written from the callers
-// in 001_nettaltaza (the generated token sets of SqlLexer and SqlParser).
+// in net.taltaza (the generated token sets of SqlLexer and SqlParser).
 namespace antlr.collections.impl
 {
     /// <summary>A set of small non-negative ints; bit i lives in word i >> 6.</summary>

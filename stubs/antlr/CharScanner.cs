@@ -1,5 +1,5 @@
 // Replacement of the ANTLR 2 C# runtime's lexer side (input buffers, shared lexer state and
-// CharScanner), written from the callers in 001_nettaltaza (SqlLexer, RegionLexer).
+// CharScanner), written from the callers in net.taltaza (SqlLexer, RegionLexer).
 using System;
 using System.Collections;
 using System.IO;

@@ -1,4 +1,4 @@
-// Replacement of the ANTLR 2 C# runtime's exceptions, written from the callers in 001_nettaltaza.
+// Replacement of the ANTLR 2 C# runtime's exceptions, written from the callers in net.taltaza.
 using System;
 using System.IO;
 

@@ -1,5 +1,5 @@
 // Replacement of the ANTLR 2 C# runtime's parser side (token buffer, shared parser state, Parser
-// and LLkParser), written from the callers in 001_nettaltaza (SqlParser, RegionParser,
+// and LLkParser), written from the callers in net.taltaza (SqlParser, RegionParser,
 // ADQLBuilder, RegionBuilder).
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Replacement of the ANTLR 2 C# runtime's token types, written from the callers in
-// 001_nettaltaza (SqlLexer, SqlParser, RegionParser, ADQLBuilder, RegionBuilder).
+// net.taltaza (SqlLexer, SqlParser, RegionParser, ADQLBuilder, RegionBuilder).
 namespace antlr
 {
     /// <summary>A token: its type, its text and where it started. The end-of-input token has no text.</summary>
