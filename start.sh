@@ -29,11 +29,11 @@ echo $$ > "$PIDFILE"
 # Services the site needs start here, before xsp4 (issue [db]: the SQL Server stand-in).
 # Start each in the background and add its PID to PIDS so it is stopped with the site.
 # SQL Server stand-in: its port is the one in site/web.config's connection strings; an empty data folder is
-# first filled from 002_teltelixCas/sql (schema and seed).
+# first filled from teltelix.Cas/sql (schema and seed).
 SQL_PORT=${SQL_PORT:-$(sed -n 's/.*Data Source=127\.0\.0\.1,\([0-9]*\).*/\1/p' site/web.config | head -1)}
 SQL_DATA=${SQL_DATA:-$ROOT/stubs/SqlServer/data}
 if (exec 3<>/dev/tcp/127.0.0.1/$SQL_PORT) 2>/dev/null; then echo "port $SQL_PORT is in use" >&2; exit 1; fi
-mono stubs/SqlServer/bin/Debug/net48/SqlServer.exe "$SQL_PORT" "$SQL_DATA" 002_teltelixCas/sql &
+mono stubs/SqlServer/bin/Debug/net48/SqlServer.exe "$SQL_PORT" "$SQL_DATA" teltelix.Cas/sql &
 SQL_PID=$!
 PIDS="$PIDS $SQL_PID"
 wait_port $SQL_PID $SQL_PORT

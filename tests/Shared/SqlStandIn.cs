@@ -7,7 +7,7 @@ using System.Threading;
 using NUnit.Framework;
 
 // Starts the SQL Server stand-in (stubs/SqlServer, SqlServer.exe copied beside the tests) on a free port with a fresh
-// data folder, seeded from 002_teltelixCas/sql; linked into the test projects that need the databases.
+// data folder, seeded from teltelix.Cas/sql; linked into the test projects that need the databases.
 static class SqlStandIn
 {
     // the checkout's root, where main.sln is
@@ -27,7 +27,7 @@ static class SqlStandIn
 
         ProcessStartInfo psi = new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\" \"{3}\"",
             Path.Combine(TestContext.CurrentContext.TestDirectory, "SqlServer.exe"), port, data,
-            Path.Combine(Repo(), "002_teltelixCas", "sql")));
+            Path.Combine(Repo(), "teltelix.Cas", "sql")));
         psi.UseShellExecute = false;
         psi.RedirectStandardOutput = true;
         Process server = Process.Start(psi);

@@ -11,7 +11,7 @@ using NUnit.Framework;
 
 /// <summary>
 /// Starts the site as start.sh does, from a copy of site/ whose web.config points at free ports: the SQL Server
-/// stand-in on a fresh data folder (seeded from 002_teltelixCas/sql), the SMTP stand-in on port 25 of a loopback
+/// stand-in on a fresh data folder (seeded from teltelix.Cas/sql), the SMTP stand-in on port 25 of a loopback
 /// address of its own, and xsp4; stops them afterwards.
 /// </summary>
 [SetUpFixture]
@@ -40,7 +40,7 @@ public class Site
         config = Regex.Replace(config, "key=\"Mail.SMTP\" value=\"[^\"]*\"", "key=\"Mail.SMTP\" value=\"" + smtp + "\"");
         File.WriteAllText(Path.Combine(site, "web.config"), config);
 
-        Run(root, null, "stubs/SqlServer/bin/Debug/net48/SqlServer.exe " + sqlPort + " " + tmp + "/db 002_teltelixCas/sql", "sql");
+        Run(root, null, "stubs/SqlServer/bin/Debug/net48/SqlServer.exe " + sqlPort + " " + tmp + "/db teltelix.Cas/sql", "sql");
         WaitFor(sqlPort);
         Run(root, null, "stubs/Smtp/bin/Debug/net48/Smtp.exe " + smtp + " 25 " + MailDir, "smtp");
 

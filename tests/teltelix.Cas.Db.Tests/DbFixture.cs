@@ -5,7 +5,7 @@ using System.IO;
 using NUnit.Framework;
 
 // Starts the SQL Server stand-in (stubs/SqlServer) on a free port with a fresh data folder, seeded from
-// 002_teltelixCas/sql, and points the control database's connection strings of App.config at it; the other
+// teltelix.Cas/sql, and points the control database's connection strings of App.config at it; the other
 // databases are reached through the seeded rows (mydbhosts, servers), which the stand-in points at its port.
 [SetUpFixture]
 public class DbFixture
