@@ -1,7 +1,7 @@
 // Replacement for the lexer half of the SSVParseLib runtime (SSLex, SSLexTable, SSLexConsumer and the lexeme
 // type), written from part 007's calls: ADQLLexClass derives from SSLex and passes a table and a consumer to
 // its constructor; ADQLYaccClass reads a token's text as lexeme().lexeme(), a char[].
-// Flow: SSLexTable reads rows "state<TAB>tokens<TAB>next state<TAB>regex" (007_part/tables/adql.lex.txt);
+// Flow: SSLexTable reads rows "state<TAB>tokens<TAB>next state<TAB>regex" (teltelix.adql.parser/tables/adql.lex.txt);
 // SSLex.next() takes, among the rows of the current state, the longest match at the consumer's position (the
 // first row on a tie), hands out its tokens (the text goes to the first, "-" skips the text) and moves to the
 // row's next state. At the end of the text it gives token -1, for text no row matches token -2.

@@ -2,7 +2,7 @@
 // written from part 007's calls: ADQLYaccClass derives from SSYacc, overrides reduce(production, size) and
 // stackElement(), and reads the right-hand side of the rule being reduced through elementFromProduction(i),
 // i = 0 being the leftmost symbol.
-// Flow: SSYaccTable reads LALR(1) tables in bison's yacc.c array form (007_part/tables/adql.yacc.txt, made from
+// Flow: SSYaccTable reads LALR(1) tables in bison's yacc.c array form (teltelix.adql.parser/tables/adql.yacc.txt, made from
 // a grammar whose rules are numbered as the reduce cases; the arrays number each rule one higher). parse()
 // shifts the lexer's tokens onto the stack in elements made by stackElement(), each holding its lexeme; on a
 // reduction by rule p of length n it calls reduce(p, n), pops the n elements and pushes the element reduce

@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 # Makes the lexer and parser tables of part 007 (../tables/adql.lex.txt, ../tables/adql.yacc.txt) from
-# adql.lex and adql.y. Needs bison 3.8 (Debian package bison). Run: python3 007_part/grammar/maketables.py
+# adql.lex and adql.y. Needs bison 3.8 (Debian package bison). Run: python3 teltelix.adql.parser/grammar/maketables.py
 import os, re, subprocess, sys, tempfile
 
 here = os.path.dirname(os.path.abspath(__file__))
