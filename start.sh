@@ -26,7 +26,7 @@ trap 'kill $PIDS 2>/dev/null || true; rm -f "$PIDFILE"' EXIT
 trap 'exit 143' INT TERM
 echo $$ > "$PIDFILE"
 
-# Services the site needs start here, before xsp4 (issue [db]: the SQL Server stand-in).
+# Services the site needs start here, before xsp4.
 # Start each in the background and add its PID to PIDS so it is stopped with the site.
 # SQL Server stand-in: its port is the one in site/web.config's connection strings; an empty data folder is
 # first filled from teltelix.Cas/sql (schema and seed).
