@@ -14,7 +14,7 @@ class Program
         switch (verb)
         {
             case "perf":
-                // 004: times reading standard input under the name given.
+                // PerfLib: times reading standard input under the name given.
                 PerfLib.TimeDuration td = new PerfLib.TimeDuration(args.Length > 1 ? args[1] : "stdin");
                 td.start();
                 int lines = 0;
@@ -25,7 +25,7 @@ class Program
                 Console.WriteLine(td.display());
                 return 0;
             case "stc-circle":
-                // 005: an STC circle from RA, Dec and radius, as its region text and its STC XML.
+                // edu.pelsalia.stc: an STC circle from RA, Dec and radius, as its region text and its STC XML.
                 edu.pelsalia.stc.circleType circle = new edu.pelsalia.stc.circleType();
                 edu.pelsalia.stc.pos2VectorType pos = new edu.pelsalia.stc.pos2VectorType();
                 pos.CoordValue = new edu.pelsalia.stc.coord2ValueType();
@@ -37,27 +37,27 @@ class Program
                 Show(circle);
                 return 0;
             case "psdata":
-                // 006: a DataSet XML (with its inline schema) on standard input, written as a PS data file.
+                // com.calnolia.ps.psdatafilelib: a DataSet XML (with its inline schema) on standard input, written as a PS data file.
                 DataSet ds = new DataSet();
                 ds.ReadXml(Console.In);
                 new com.calnolia.ps.psdatafilelib.PSWriter().WriteDataSet(ds, Console.Out);
                 return 0;
             case "adql":
-                // 001: a query parsed into the ADQL tree, printed back, and serialized as ADQL XML.
+                // net.taltaza: a query parsed into the ADQL tree, printed back, and serialized as ADQL XML.
                 net.taltaza.adql.SqlParser sp = new net.taltaza.adql.SqlParser(new net.taltaza.adql.SqlLexer(new StringReader(args[1])));
                 sp.sql();
                 net.taltaza.adql.selectType st = sp.adqlb.GetSelectType();
                 Show(st);
                 return 0;
             case "region":
-                // 001: a region string parsed, printed back, and serialized as STC region XML.
+                // net.taltaza: a region string parsed, printed back, and serialized as STC region XML.
                 net.taltaza.region.RegionParser rp = new net.taltaza.region.RegionParser(new net.taltaza.region.RegionLexer(new StringReader(args[1])));
                 rp.region();
                 net.taltaza.region.regionType rt = rp.regionb.GetRegion();
                 Show(rt);
                 return 0;
             case "adql-lalr":
-                // 007: a query parsed by the table-driven parser, printed back, and serialized as ADQL XML.
+                // teltelix.adql.parser: a query parsed by the table-driven parser, printed back, and serialized as ADQL XML.
                 net.taltaza.adql.selectType lalr;
                 try { lalr = new teltelix.adql.parser.ADQLParser().Parse(args[1], false); }
                 catch (SSVParseLib.SSYaccException e) { Console.Error.WriteLine(e.Message); return 1; }

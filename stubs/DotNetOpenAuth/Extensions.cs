@@ -1,5 +1,5 @@
 // Stand-in for DotNetOpenAuth's attribute exchange and simple registration extensions
-// (DotNetOpenAuth.OpenId.Extensions.AttributeExchange / .SimpleRegistration), written from the callers in 002
+// (DotNetOpenAuth.OpenId.Extensions.AttributeExchange / .SimpleRegistration), written from the callers in teltelix.Cas
 // (Web/Login.aspx.cs: LoginButton_Click asks for e-mail and name attributes with a FetchRequest).
 // Flow: the relying party stand-in (OpenIdRelyingParty.cs) passes the asked attributes to the stand-in provider
 // page as simple registration field names (openid.sreg.required=email,fullname,...), mapped by Constants below.

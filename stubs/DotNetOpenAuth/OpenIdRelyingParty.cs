@@ -1,5 +1,5 @@
 // Stand-in for DotNetOpenAuth's OpenID relying party (DotNetOpenAuth.OpenId.RelyingParty), written from the
-// callers in 002 (Web/Login.aspx.cs: LoginButton_Click and TryOpenIdLogin).
+// callers in teltelix.Cas (Web/Login.aspx.cs: LoginButton_Click and TryOpenIdLogin).
 // Flow: CreateRequest(identifier).RedirectToProvider() sends the browser to the stand-in provider page whose URL
 // is the appSetting "OpenID.Provider", with openid.mode=checkid_setup, openid.identity=<identifier>,
 // openid.return_to=<this page's URL> and openid.sreg.required=<asked attributes>. That page sends the browser back

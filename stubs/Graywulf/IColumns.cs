@@ -1,5 +1,5 @@
 // Stand-in for Jhu.Graywulf.Schema's column-holding schema objects (IColumns, Column), written from the caller in
-// 002 (CasJobsWeb/schema/ColumnList.ascx.cs lists DatabaseObject.Columns.Values ordered by ID).
+// teltelix.Cas (CasJobsWeb/schema/ColumnList.ascx.cs lists DatabaseObject.Columns.Values ordered by ID).
 // Flow: whoever shows a table or view fills Columns (name -> Column) and hands the object to ColumnList.
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-// Stand-in for Jhu.Graywulf.Web.Controls.MultiSelectGridView, written from the caller in 002
+// Stand-in for Jhu.Graywulf.Web.Controls.MultiSelectGridView, written from the caller in teltelix.Cas
 // (CasJobsWeb/schema/ColumnList.ascx.cs binds it with DataSource and DataBind()).
 // Flow: a GridView whose first column holds a check box on every data row; after a postback SelectedDataKeys
 // gives the DataKeys values (set DataKeyNames in the markup) of the rows whose box is checked.

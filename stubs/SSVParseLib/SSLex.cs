@@ -1,5 +1,5 @@
 // Replacement for the lexer half of the SSVParseLib runtime (SSLex, SSLexTable, SSLexConsumer and the lexeme
-// type), written from part 007's calls: ADQLLexClass derives from SSLex and passes a table and a consumer to
+// type), written from teltelix.adql.parser's calls: ADQLLexClass derives from SSLex and passes a table and a consumer to
 // its constructor; ADQLYaccClass reads a token's text as lexeme().lexeme(), a char[].
 // Flow: SSLexTable reads rows "state<TAB>tokens<TAB>next state<TAB>regex" (teltelix.adql.parser/tables/adql.lex.txt);
 // SSLex.next() takes, among the rows of the current state, the longest match at the consumer's position (the

@@ -1,5 +1,5 @@
 // Replacement for the parser half of the SSVParseLib runtime (SSYacc, SSYaccTable, SSYaccStackElement),
-// written from part 007's calls: ADQLYaccClass derives from SSYacc, overrides reduce(production, size) and
+// written from teltelix.adql.parser's calls: ADQLYaccClass derives from SSYacc, overrides reduce(production, size) and
 // stackElement(), and reads the right-hand side of the rule being reduced through elementFromProduction(i),
 // i = 0 being the leftmost symbol.
 // Flow: SSYaccTable reads LALR(1) tables in bison's yacc.c array form (teltelix.adql.parser/tables/adql.yacc.txt, made from

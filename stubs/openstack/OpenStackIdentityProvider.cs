@@ -1,5 +1,5 @@
 // Stand-in for openstack.net's identity provider (token validation against a Keystone v2.0 identity service),
-// written for the Keystone glue of 002, which turns a token into a UserAccess.
+// written for the Keystone glue of teltelix.Cas, which turns a token into a UserAccess.
 // Flow: ValidateToken(token) sends GET <urlBase>/tokens/<token> to the identity service whose base URL the caller
 // gives (a site setting). The service (a stand-in page of the site) answers 200 with the Keystone v2.0 JSON
 // {"access":{"user":{"id":"...","name":"..."}}} for a token it issued, and 401 or 404 for any other token.

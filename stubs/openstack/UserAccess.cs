@@ -1,5 +1,5 @@
 // Stand-in for openstack.net's identity types (net.openstack.Core.Domain.UserAccess, UserDetails), written from
-// the callers in 002 (Web/Login.aspx.cs, Web/NewAccount.aspx.cs read ua.User.Id and ua.User.Name).
+// the callers in teltelix.Cas (Web/Login.aspx.cs, Web/NewAccount.aspx.cs read ua.User.Id and ua.User.Name).
 // Flow: the site's Keystone portal stand-in hands the browser a token (?token= on the callback URL); the site's
 // Keystone glue asks OpenStackIdentityProvider.ValidateToken(token), which returns this UserAccess.
 using System.Runtime.Serialization;
