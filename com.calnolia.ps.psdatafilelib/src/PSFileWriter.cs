@@ -120,10 +120,7 @@ namespace com.calnolia.ps.psdatafilelib
 
 		public void WriteFile(System.Data.DataTable table, TextWriter writer)
 		{
-			System.Data.DataTable dataTable;
-
-			dataTable = table;
-			foreach(DataColumn dc in dataTable.Columns)
+			foreach(DataColumn dc in table.Columns)
 			{
 			}
 		}

@@ -106,7 +106,6 @@ PSTypes GetPSType(Type type)
 
 		private string BuildColumnHeaders(System.Data.DataTable dataTable)
 		{
-			int colCount = dataTable.Columns.Count;
 			StringBuilder sb = new StringBuilder();
 			foreach (DataColumn dc in dataTable.Columns)
 			{
@@ -118,12 +117,10 @@ PSTypes GetPSType(Type type)
 
 		void write(DataTable table, TextWriter writer)
 		{
-			DataTable dataTable;
 			StringBuilder sb = new StringBuilder();
 			tw = writer;
-			dataTable = table;
 
-			int colCount = dataTable.Columns.Count;
+			int colCount = table.Columns.Count;
 
 			tw.WriteLine(BuildColumnHeaders(table));
 
