@@ -50,11 +50,9 @@ namespace edu.pelsalia.stc {
         {
             // Item is expected to be set here. The text is simply the chosen item's own ToString,
             // and the other fields are left out of it.
-            String retval = "";
             // The item's type picks the rendering. For example, a circle's center goes through
             // this path into the circle text.
-            retval += Item.ToString();
-            return retval;
+            return Item.ToString();
         }
     }
 
