@@ -3,7 +3,7 @@ namespace net.taltaza.adql {
     
     
     /// <summary>
-    /// The XML namespace says v0.7.4 even though the folder says v0.81; documents must use this
+    /// The XML namespace says v0.7.4 even though the file name says v0.81; documents must use this
     /// namespace URI for these types to match.
     /// </summary>
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.taltaza.net/xml/ADQL/v0.7.4")]
