@@ -105,17 +105,17 @@ namespace teltelix.Cas.Jobs
           
 
             JobPub Job = new JobPub();
-            Job.SetValue("@WebServicesId", (object)wsId);
+            Job.SetValue("@WebServicesId", wsId);
             Job.SetValue("@Query", qry);
             Job.SetValue("@ModifiedQuery", modified_query);
             Job.SetValue("@TaskName", taskName);
             Job.SetValue("@Target", target);
-            Job.SetValue("@Estimate", (object)estimate);
-            Job.SetValue("@AutoComplete", (object)autoComplete);
+            Job.SetValue("@Estimate", estimate);
+            Job.SetValue("@AutoComplete", autoComplete);
             Job.SetValue("@OutputType", outputType);
             Job.SetValue("@ip", ip);
             Job.SetValue("@params", args);
-            Job.SetValue("@type", (object)type);
+            Job.SetValue("@type", type);
 
 
             string tableName = null;
@@ -217,7 +217,7 @@ namespace teltelix.Cas.Jobs
         {
             DataSet ds = this.SubmitShortJob(wsid, qry, target, taskname, autocomplete);
          
-            DataWrapper wrapper = WrapperFactory.GetDataWrapper((object)ds);
+            DataWrapper wrapper = WrapperFactory.GetDataWrapper(ds);
          
             return VOTableWrapper.Wrapper2VOTable(wrapper);
         }
@@ -364,9 +364,9 @@ namespace teltelix.Cas.Jobs
 
             long jobId = -1;
 
-            string modifieldQuery = GetModifiedQuery(wsid, qry, target, estimate, out estimate);
+            string modifiedQuery = GetModifiedQuery(wsid, qry, target, estimate, out estimate);
             jobId = CasJobs.CreateJob(
-                wsid, qry, modifieldQuery, 
+                wsid, qry, modifiedQuery, 
                 target, taskname, estimate, 
                 autocomplete, outputType, args);
             
@@ -406,7 +406,7 @@ namespace teltelix.Cas.Jobs
             JobPub job = new JobPub();
 
             job.addJobId(jobId);
-            job.SetValue("@Status", (object)(int)JobStatus.Cancelling);
+            job.SetValue("@Status", (int)JobStatus.Cancelling);
             SqlFactory.insert(job, "\r\nupdate jobs set status = @Status\r\nwhere jobid = @JobId");
 
 
@@ -419,7 +419,7 @@ namespace teltelix.Cas.Jobs
         {
             JobPub job = new JobPub();
             job.addJobId(jobId);
-            job.SetValue("@WebServicesId", (object)wsId);
+            job.SetValue("@WebServicesId", wsId);
             object statusnum = SqlFactory.scalar(job, "\r\nselect status from jobs where jobid = @JobId\r\nand webservicesid = @WebServicesId");
             if (statusnum == null)
                 throw new CasJobsException("Job " + jobId + " was not found.");
@@ -526,7 +526,7 @@ namespace teltelix.Cas.Jobs
         {
 
             JobPub job = new JobPub();
-            job.SetValue("@WebServicesId", (object)wsId);
+            job.SetValue("@WebServicesId", wsId);
 
             if (select == null || select.Length <= 1)
             {
@@ -609,7 +609,7 @@ namespace teltelix.Cas.Jobs
         public string getStatusHTML(long wsid, int status)
         {
             JobPub Job = new JobPub();
-            Job.SetValue("@Status", (object)status);
+            Job.SetValue("@Status", status);
             string sql = Job.StatusHTMLStatment;
             string desc = (string)SqlFactory.scalar(Job,sql);
             return desc;
@@ -638,7 +638,7 @@ namespace teltelix.Cas.Jobs
         {
             JobPub job = new JobPub();
 
-            job.SetValue("@WebServicesId", (object)wsid);
+            job.SetValue("@WebServicesId", wsid);
 
             return SqlFactory.select(job, JobPub.GetOutputDownloadsStatement);
         }
@@ -653,7 +653,7 @@ namespace teltelix.Cas.Jobs
         {
             JobPub job = new JobPub();
 
-            job.SetValue ("@WebServicesId", (object)wsid);
+            job.SetValue ("@WebServicesId", wsid);
 
             return SqlFactory.select(job, JobPub.GetPendingOutputStatement);
         }
@@ -668,7 +668,7 @@ namespace teltelix.Cas.Jobs
         {
             JobPub job = new JobPub();
 
-            job.SetValue("@WebServicesId", (object)wsid);
+            job.SetValue("@WebServicesId", wsid);
 
             return SqlFactory.select(job, JobPub.GetFailedOutputStatement);
         }
