@@ -171,13 +171,13 @@ order by s1.queue
 		/// Same privilege filter as FindServerDataSet, reduced to the distinct target names.
 		/// </summary>
 		private const string UserTargetsQry = "\r\nselect distinct target from (\r\n    select s.* from servers s, (\r\n\t    select g.privs from groups g,(\r\n\t\t    select distinct gid from groupmembers\r\n\t\t    where webservicesid = @WSID  and\r\n\t\t    status = 2\r\n\t    ) gm\r\n\t    where gm.gid = g.gid and\r\n\t    g.privs is not null\r\n    ) gg\r\n    where (charindex(s.privs,gg.privs) > 0)\r\n    union\r\n    select * from servers\r\n    where privs is null\r\n) z";
-		private const string AdminTargetsQyr = "\r\nselect distinct target from servers\r\n";
+		private const string AdminTargetsQry = "\r\nselect distinct target from servers\r\n";
 
 		public Server[] FindTargets(long wsid, long usrwsid)
 		{
 			if(usrwsid == ID.SERVICE_ID)
 			{
-				return DataConverter.dataSet2Server(SqlFactory.select(AdminTargetsQyr));
+				return DataConverter.dataSet2Server(SqlFactory.select(AdminTargetsQry));
 			}
 
 			return DataConverter.dataSet2Server(SqlFactory.select_param(UserTargetsQry,

@@ -23,11 +23,11 @@ and context = @context
 insert into notes(note,time,author,objname,objtype,context) values (@note,getdate(),@author,@objname,@objtype,@context)
 ";
 
-        static string[] PurgbeNotesQryParams =
+        static string[] PurgeNotesQryParams =
             new string[] { "@author", "@objname", "@objtype", "@context" };
-        static SqlDbType[] PurgbeNotesQryTypes =
+        static SqlDbType[] PurgeNotesQryTypes =
             new SqlDbType[] { SqlDbType.BigInt, SqlDbType.VarChar, SqlDbType.TinyInt, SqlDbType.VarChar };
-        static int[] PurgbeNotesQrySizes =
+        static int[] PurgeNotesQrySizes =
             new int[] { 64, 100, 8, 50 };
 
         public void PurgeObjNotes(long wsid, string context, string objname, CasDBObjType type)
@@ -38,8 +38,8 @@ insert into notes(note,time,author,objname,objtype,context) values (@note,getdat
             }
 
 
-            SqlFactory.nonselect_param(PurgeNotesQry, PurgbeNotesQryParams,
-                PurgbeNotesQryTypes, PurgbeNotesQrySizes,
+            SqlFactory.nonselect_param(PurgeNotesQry, PurgeNotesQryParams,
+                PurgeNotesQryTypes, PurgeNotesQrySizes,
                 wsid, objname, (short)type, context);
         }
 
