@@ -130,7 +130,7 @@ namespace teltelix.Cas.Plot {
         /// <param name="g"> a graphics object to paint on. </param>
         private void DrawTicks(Graphics g) {
             Pen p = new Pen(new SolidBrush(Color.Black), 1);
-            g.DrawRectangle(p, new Rectangle(70, TOP_M, 710, HEIGHT - TOP_M - 70));
+            g.DrawRectangle(p, new Rectangle(LEFT_M, TOP_M, 710, HEIGHT - TOP_M - BOTTOM_M));
             
             StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Center;
@@ -139,7 +139,7 @@ namespace teltelix.Cas.Plot {
             TickVal tv = getTickVal(ymin,ymax,MAJOR_TICKS);
             ymin = (float)tv.x0;
             ymax = (float)(tv.x0 + tv.dx * tv.n);
-            RectangleF rf = new RectangleF(0,ymin, 5, ymax - ymin);
+            RectangleF rf = new RectangleF(0,ymin, TICK_WIDTH, ymax - ymin);
 
             Rectangle r = new Rectangle(LEFT_M + 1,TOP_M , TICK_WIDTH, HEIGHT - TOP_M - BOTTOM_M);
             GraphicsContainer container = BeginContainer(g, r, rf);
@@ -157,8 +157,8 @@ namespace teltelix.Cas.Plot {
             
             g.EndContainer(container);
             
-            double textHeight = tv.dx * ((double)HEIGHT - TOP_M-70) / (ymax - ymin);
-            RectangleF layout = new RectangleF(0, 0, 70, (float)textHeight * 2);
+            double textHeight = tv.dx * ((double)HEIGHT - TOP_M-BOTTOM_M) / (ymax - ymin);
+            RectangleF layout = new RectangleF(0, 0, LEFT_M, (float)textHeight * 2);
 
             for (int yy = 1; yy < tv.n; yy++) {
                 layout.Y = (float)(HEIGHT - textHeight * yy - BOTTOM_M - 5);
@@ -189,7 +189,7 @@ namespace teltelix.Cas.Plot {
             xmax = (float)dx;
             rf = new RectangleF(xmin, 0, xmax - xmin, TICK_WIDTH);
 
-            r = new Rectangle(70, HEIGHT - BOTTOM_M - TICK_WIDTH, 710, TICK_WIDTH);
+            r = new Rectangle(LEFT_M, HEIGHT - BOTTOM_M - TICK_WIDTH, 710, TICK_WIDTH);
             container = BeginContainer(g, r, rf);
             dx = tv.x0 + tv.dx;
             while (dx < xmax) {
@@ -212,7 +212,7 @@ namespace teltelix.Cas.Plot {
             }
 
             rf = new RectangleF(xmin, 0, xmax - xmin, TICK_WIDTH);
-            r = new Rectangle(70, TOP_M + 1, 710, TICK_WIDTH);
+            r = new Rectangle(LEFT_M, TOP_M + 1, 710, TICK_WIDTH);
             container = BeginContainer(g, r, rf);
             dx = tv.x0 + tv.dx;
             while (dx < xmax) {
@@ -233,7 +233,7 @@ namespace teltelix.Cas.Plot {
             com.CommandText = q;
             SqlDataReader r = com.ExecuteReader();
             RectangleF rf = new RectangleF(xmin, ymin, xmax - xmin, ymax - ymin);
-            Rectangle re = new Rectangle(70,TOP_M,709,HEIGHT-TOP_M-BOTTOM_M-1);
+            Rectangle re = new Rectangle(LEFT_M,TOP_M,709,HEIGHT-TOP_M-BOTTOM_M-1);
             GraphicsContainer container = BeginContainer(g, re, rf);
             long count = 0;
             RectangleF trans = point2Pixel(rf,re);
@@ -359,7 +359,7 @@ namespace teltelix.Cas.Plot {
             StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Center;
             Font f = new Font("Arial", 14f, FontStyle.Bold);
-            g.DrawString("'" + xcol + "' vs '" + ycol + "'", f, new SolidBrush(Color.Black), new RectangleF(0, 0, 800, TOP_M), sf);
+            g.DrawString("'" + xcol + "' vs '" + ycol + "'", f, new SolidBrush(Color.Black), new RectangleF(0, 0, WIDTH, TOP_M), sf);
         }
 
 

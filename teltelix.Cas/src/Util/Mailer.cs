@@ -42,13 +42,13 @@ namespace teltelix.Cas.Util
 
 				switch (status)
 				{
-					case 4:
+					case (int)Status.Failed:
 						if (u.EmailLevel == 1)
 						{
 							Mail(u.Email, message, jobid); 
 						}
 						break;
-					case 5:
+					case (int)Status.Finished:
 						if (u.EmailLevel == 2)
 						{
 							Mail(u.Email, message, jobid);

@@ -134,7 +134,7 @@ namespace teltelix.Cas.Web
 			if (DateTime.TryParse(sinceDdl.SelectedValue, out since))
 				s.Push(" timesubmit >= '" + since.ToString("yyyy-MM-dd HH:mm:ss") + "'");
 
-			s.Push(" visibility = " + 0);
+			s.Push(" visibility = " + (int)Visibility.Visible);
 			s.Push(" outputtype = 'QUERY' ");
 
 			whereClause = "";
