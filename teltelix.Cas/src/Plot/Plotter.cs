@@ -263,8 +263,8 @@ namespace teltelix.Cas.Plot {
                                     break;
                             }
                         }
-                        trans.X = (float)x;
-                        trans.Y = (float)ymin + -y + ymax;
+                        trans.X = x;
+                        trans.Y = ymin + -y + ymax;
                         g.DrawRectangle(p,trans.X,trans.Y,trans.Width,trans.Height);
                         count++;
                     } catch (SqlException exc) {
@@ -305,7 +305,7 @@ namespace teltelix.Cas.Plot {
         }
 
         private RectangleF point2Pixel(RectangleF src, Rectangle dest) {
-            return new RectangleF(0, 0, (float)src.Width / (float)dest.Width, (float)src.Height / (float)dest.Height);
+            return new RectangleF(0, 0, src.Width / dest.Width, src.Height / dest.Height);
         }
 
 

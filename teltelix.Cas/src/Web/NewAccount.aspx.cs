@@ -35,7 +35,7 @@ namespace teltelix.Cas.Web
         {
             try
             {
-                string token = (string) this.Request.Cookies["Keystone"]["token"];
+                string token = this.Request.Cookies["Keystone"]["token"];
                 net.openstack.Core.Domain.UserAccess userAccess = Keystone.Authenticate(token);
 
                 keystoneId = userAccess.User.Id;
@@ -78,7 +78,7 @@ namespace teltelix.Cas.Web
                             throw new System.Exception("Invalid User ID / Password combination, please try again.");
                         }
 
-                        webUserId = (long?)wsid;
+                        webUserId = wsid;
 
                         //Update the keystone id to be accurate
                         User webUser = cu.FindUser(teltelix.Cas.Util.ID.SERVICE_ID, "WEBSERVICESID=" + webUserId)[0];
@@ -101,7 +101,7 @@ namespace teltelix.Cas.Web
                         string password = Membership.GeneratePassword(10, 0);
 
                         int emailvalidated = 1;
-                        webUserId = (long?)cu.CreateAccount(serviceId, newUserId, newFullName, newEmail, password, null, 0, emailvalidated);
+                        webUserId = cu.CreateAccount(serviceId, newUserId, newFullName, newEmail, password, null, 0, emailvalidated);
 
                         //Update the keystone id to be accurate
                         User webUser = cu.FindUser(teltelix.Cas.Util.ID.SERVICE_ID, "WEBSERVICESID=" + webUserId)[0];
