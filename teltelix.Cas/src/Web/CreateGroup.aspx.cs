@@ -56,7 +56,7 @@ namespace teltelix.Cas.Web
 		}
 		#endregion
 
-		protected void Go(object asdf, EventArgs args)
+		protected void Go(object sender, EventArgs args)
 		{
 			// Check the description
 			if(description == null || description.Length < 3 || nameBox.Text.Length < 3)

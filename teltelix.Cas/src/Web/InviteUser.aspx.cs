@@ -137,7 +137,7 @@ and (u.privileges not like '%admin%' or u.privileges is null)
             if (lmessage == null) lmessage = Server.HtmlEncode(Request.Params["lmessage"]);
         }
 
-        protected void RemoveUsers(object asdf, System.EventArgs args)
+        protected void RemoveUsers(object sender, System.EventArgs args)
         {
             CasGroups groups = new CasGroups();
             lmessage = lmessage + "<p><b>The following users have been removed:</b><br> ";
