@@ -187,41 +187,41 @@ void if succesful, exceptions if not
 			switch (mode) {
 				case 0:
 					oparams = new object[UQ_PARAM_TYPES.Length];
-					oparams[0] = dbd(cjs.Name);
-					oparams[1] = dbd(cjs.TimeOut);
-					oparams[2] = dbd(cjs.Context);
-					oparams[3] = dbd(cjs.DBUser);
-					oparams[4] = dbd(cjs.DBMachine);
-					oparams[5] = dbd(cjs.DBCatalog);
-					oparams[6] = dbd(cjs.ExecCap);
-					oparams[7] = dbd(cjs.GPriv);
-					oparams[8] = dbd(cjs.DBPw);
+					oparams[0] = OrDBNull(cjs.Name);
+					oparams[1] = OrDBNull(cjs.TimeOut);
+					oparams[2] = OrDBNull(cjs.Context);
+					oparams[3] = OrDBNull(cjs.DBUser);
+					oparams[4] = OrDBNull(cjs.DBMachine);
+					oparams[5] = OrDBNull(cjs.DBCatalog);
+					oparams[6] = OrDBNull(cjs.ExecCap);
+					oparams[7] = OrDBNull(cjs.GPriv);
+					oparams[8] = OrDBNull(cjs.DBPw);
 					oparams[9] = server_name;
 					SqlFactory.nonselect_param(UPDATE_QUERY, UQ_PARAM_NAMES, UQ_PARAM_TYPES, UQ_PARAM_SIZES, oparams);
 					break;
 				case 1:
 					oparams = new object[UQ_PARAM_TYPES.Length];
-					oparams[0] = dbd(cjs.Name);
-					oparams[1] = dbd(cjs.TimeOut);
-					oparams[2] = dbd(cjs.Context);
-					oparams[3] = dbd(cjs.DBUser);
-					oparams[4] = dbd(cjs.DBMachine);
-					oparams[5] = dbd(cjs.DBCatalog);
-					oparams[6] = dbd(cjs.ExecCap);
-					oparams[7] = dbd(cjs.GPriv);
-					oparams[8] = dbd(cjs.DBPw);
+					oparams[0] = OrDBNull(cjs.Name);
+					oparams[1] = OrDBNull(cjs.TimeOut);
+					oparams[2] = OrDBNull(cjs.Context);
+					oparams[3] = OrDBNull(cjs.DBUser);
+					oparams[4] = OrDBNull(cjs.DBMachine);
+					oparams[5] = OrDBNull(cjs.DBCatalog);
+					oparams[6] = OrDBNull(cjs.ExecCap);
+					oparams[7] = OrDBNull(cjs.GPriv);
+					oparams[8] = OrDBNull(cjs.DBPw);
 					oparams[9] = server_name;
 					SqlFactory.nonselect_param(ADD_QUERY, UQ_PARAM_NAMES, UQ_PARAM_TYPES, UQ_PARAM_SIZES, oparams);
 					break;
 				case 2:
 					oparams = new object[1];
-					oparams[0] = dbd(cjs.Name);
+					oparams[0] = OrDBNull(cjs.Name);
 					SqlFactory.nonselect_param(DELETE_QUERY, DQ_PARAM_NAMES, DQ_PARAM_TYPES, DQ_PARAM_SIZES, oparams);
 					break;
 			}
 		}
 
-		private object dbd(object o) {
+		private object OrDBNull(object o) {
 			return o == null ? DBNull.Value : o;
 		}
 	}

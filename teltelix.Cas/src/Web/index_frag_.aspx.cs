@@ -131,14 +131,14 @@ namespace teltelix.Cas.Web
 							} 
 							else 
 							{
-								CasTable[] dd = jobs.TableDetails(wsid, context);
-								ArrayList ss = new ArrayList();
-								foreach (CasTable drow in dd) 
+								CasTable[] details = jobs.TableDetails(wsid, context);
+								ArrayList names = new ArrayList();
+								foreach (CasTable table in details) 
 								{
-									tinfo.Add(drow.Name, drow);
-									ss.Add(drow.Name);
+									tinfo.Add(table.Name, table);
+									names.Add(table.Name);
 								}
-								views = (string[])ss.ToArray(typeof(string));
+								views = (string[])names.ToArray(typeof(string));
 							}
 							allTables = new ArrayList();
 							if (views != null)
