@@ -247,7 +247,7 @@ namespace net.taltaza.adql {
                                                     }
                                                     case 5:
                                                     {
-                                                        match(5);
+                                                        match(OPENROUNDBRACKET);
                                                         break;
                                                     }
                                                     default:
@@ -366,8 +366,8 @@ namespace net.taltaza.adql {
                                 // The first test relies on the token type numbers from AVG through
                                 // TRUNCATE being contiguous, so it is a range check and not a set
                                 // lookup. Reordering or inserting token types changes which tokens
-                                // count as explicit functions. The second token has to be type 5.
-                                if (((LA(1) >= AVG && LA(1) <= TRUNCATE) && (LA(2)==5)))
+                                // count as explicit functions. The second token has to be an opening bracket.
+                                if (((LA(1) >= AVG && LA(1) <= TRUNCATE) && (LA(2)==OPENROUNDBRACKET)))
                                 {
                                     int _m357 = mark();
                                     synPredMatched357 = true;
@@ -393,7 +393,7 @@ namespace net.taltaza.adql {
                                     // name inside the AVG to TRUNCATE range that parses as an
                                     // explicit function never reaches function(), but if
                                     // explicitFunction fails for it, this guess still runs.
-                                    if (((tokenSet_33_.member(LA(1))) && (LA(2)==5 || LA(2)==DOT)))
+                                    if (((tokenSet_33_.member(LA(1))) && (LA(2)==OPENROUNDBRACKET || LA(2)==DOT)))
                                     {
                                         int _m361 = mark();
                                         synPredMatched361 = true;
@@ -636,7 +636,7 @@ namespace net.taltaza.adql {
                                                                 }
                                                                 case 5:
                                                                 {
-                                                                    match(5);
+                                                                    match(OPENROUNDBRACKET);
                                                                     break;
                                                                 }
                                                                 default:
