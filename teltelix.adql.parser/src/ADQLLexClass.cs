@@ -108,223 +108,223 @@ internal class ADQLLexClass : SSVParseLib.SSLex {
 	public string tokenToString(int q_token) {
 		string retval;
 		switch (q_token) {
-		case 53:
+		case ADQLLexTokenNAME:
 		  retval = "NAME";
 		  break;
-		case 54:
+		case ADQLLexTokenINTNUM:
 		  retval = "INTNUM";
 		  break;
-		case 55:
+		case ADQLLexTokenAPPROXNUM:
 		  retval = "APPROXNUM";
 		  break;
-		case 56:
+		case ADQLLexTokenALL:
 		  retval = "ALL";
 		  break;
-		case 57:
+		case ADQLLexTokenAND:
 		  retval = "AND";
 		  break;
-		case 58:
+		case ADQLLexTokenAMMSC:
 		  retval = "AMMSC";
 		  break;
-		case 59:
+		case ADQLLexTokenANY:
 		  retval = "ANY";
 		  break;
-		case 60:
+		case ADQLLexTokenAS:
 		  retval = "AS";
 		  break;
-		case 61:
+		case ADQLLexTokenASC:
 		  retval = "ASC";
 		  break;
-		case 62:
+		case ADQLLexTokenAUTHORIZATION:
 		  retval = "AUTHORIZATION";
 		  break;
-		case 63:
+		case ADQLLexTokenBETWEEN:
 		  retval = "BETWEEN";
 		  break;
-		case 64:
+		case ADQLLexTokenBY:
 		  retval = "BY";
 		  break;
-		case 65:
+		case ADQLLexTokenCHARACTER:
 		  retval = "CHARACTER";
 		  break;
-		case 66:
+		case ADQLLexTokenCHECK:
 		  retval = "CHECK";
 		  break;
-		case 67:
+		case ADQLLexTokenDESC:
 		  retval = "DESC";
 		  break;
-		case 68:
+		case ADQLLexTokenDISTINCT:
 		  retval = "DISTINCT";
 		  break;
-		case 69:
+		case ADQLLexTokenDOUBLE:
 		  retval = "DOUBLE";
 		  break;
-		case 70:
+		case ADQLLexTokenEXISTS:
 		  retval = "EXISTS";
 		  break;
-		case 71:
+		case ADQLLexTokenFLOAT:
 		  retval = "FLOAT";
 		  break;
-		case 72:
+		case ADQLLexTokenFOR:
 		  retval = "FOR";
 		  break;
-		case 73:
+		case ADQLLexTokenFROM:
 		  retval = "FROM";
 		  break;
-		case 74:
+		case ADQLLexTokenGROUP:
 		  retval = "GROUP";
 		  break;
-		case 75:
+		case ADQLLexTokenHAVING:
 		  retval = "HAVING";
 		  break;
-		case 76:
+		case ADQLLexTokenIN:
 		  retval = "IN";
 		  break;
-		case 77:
+		case ADQLLexTokenINTEGER:
 		  retval = "INTEGER";
 		  break;
-		case 78:
+		case ADQLLexTokenINTO:
 		  retval = "INTO";
 		  break;
-		case 79:
+		case ADQLLexTokenIS:
 		  retval = "IS";
 		  break;
-		case 80:
+		case ADQLLexTokenKEY:
 		  retval = "KEY";
 		  break;
-		case 81:
+		case ADQLLexTokenLIKE:
 		  retval = "LIKE";
 		  break;
-		case 82:
+		case ADQLLexTokenNOT:
 		  retval = "NOT";
 		  break;
-		case 83:
+		case ADQLLexTokenNULL:
 		  retval = "NULL";
 		  break;
-		case 84:
+		case ADQLLexTokenNUMERIC:
 		  retval = "NUMERIC";
 		  break;
-		case 85:
+		case ADQLLexTokenOF:
 		  retval = "OF";
 		  break;
-		case 86:
+		case ADQLLexTokenON:
 		  retval = "ON";
 		  break;
-		case 87:
+		case ADQLLexTokenOR:
 		  retval = "OR";
 		  break;
-		case 88:
+		case ADQLLexTokenORDER:
 		  retval = "ORDER";
 		  break;
-		case 89:
+		case ADQLLexTokenSELECT:
 		  retval = "SELECT";
 		  break;
-		case 90:
+		case ADQLLexTokenSET:
 		  retval = "SET";
 		  break;
-		case 91:
+		case ADQLLexTokenSMALLINT:
 		  retval = "SMALLINT";
 		  break;
-		case 92:
+		case ADQLLexTokenSOME:
 		  retval = "SOME";
 		  break;
-		case 93:
+		case ADQLLexTokenTABLE:
 		  retval = "TABLE";
 		  break;
-		case 94:
+		case ADQLLexTokenTO:
 		  retval = "TO";
 		  break;
-		case 95:
+		case ADQLLexTokenTRIG:
 		  retval = "TRIG";
 		  break;
-		case 96:
+		case ADQLLexTokenMATHF:
 		  retval = "MATHF";
 		  break;
-		case 97:
+		case ADQLLexTokenUNION:
 		  retval = "UNION";
 		  break;
-		case 98:
+		case ADQLLexTokenUNIQUE:
 		  retval = "UNIQUE";
 		  break;
-		case 99:
+		case ADQLLexTokenUSER:
 		  retval = "USER";
 		  break;
-		case 100:
+		case ADQLLexTokenWHERE:
 		  retval = "WHERE";
 		  break;
-		case 101:
+		case ADQLLexTokenWITH:
 		  retval = "WITH";
 		  break;
-		case 102:
+		case ADQLLexTokenXMATCH:
 		  retval = "XMATCH";
 		  break;
-		case 103:
+		case ADQLLexTokenREGION:
 		  retval = "REGION";
 		  break;
-		case 104:
+		case ADQLLexTokenTOP:
 		  retval = "TOP";
 		  break;
-		case 105:
+		case ADQLLexTokenASSIGN:
 		  retval = "ASSIGN";
 		  break;
-		case 106:
+		case ADQLLexTokenALLFIELDS:
 		  retval = ".*";
 		  break;
-		case 107:
+		case ADQLLexTokenUMINUS:
 		  retval = "UMINUS";
 		  break;
-		case 108:
+		case ADQLLexTokenMINUS:
 		  retval = "-";
 		  break;
-		case 109:
+		case ADQLLexTokenPLUS:
 		  retval = "+";
 		  break;
-		case 110:
+		case ADQLLexTokenMULT:
 		  retval = "*";
 		  break;
-		case 111:
+		case ADQLLexTokenDIV:
 		  retval = "/";
 		  break;
-		case 112:
+		case ADQLLexTokenOPAREN:
 		  retval = "(";
 		  break;
-		case 113:
+		case ADQLLexTokenCPAREN:
 		  retval = ")";
 		  break;
-		case 114:
+		case ADQLLexTokenCOLON:
 		  retval = ":";
 		  break;
-		case 115:
+		case ADQLLexTokenSEMICOLON:
 		  retval = ";";
 		  break;
-		case 116:
+		case ADQLLexTokenDOT:
 		  retval = ".";
 		  break;
-		case 117:
+		case ADQLLexTokenCOMMA:
 		  retval = ",";
 		  break;
-		case 118:
+		case ADQLLexTokenLESSOREQUAL:
 		  retval = "<=";
 		  break;
-		case 119:
+		case ADQLLexTokenGREATOREQUAL:
 		  retval = ">=";
 		  break;
-		case 120:
+		case ADQLLexTokenNOTEQUAL:
 		  retval = "<>";
 		  break;
-		case 121:
+		case ADQLLexTokenGREATER:
 		  retval = ">";
 		  break;
-		case 122:
+		case ADQLLexTokenLESS:
 		  retval = "<";
 		  break;
-		case 123:
+		case ADQLLexTokenEQUAL:
 		  retval = "=";
 		  break;
-		case 124:
+		case ADQLLexTokenSTRINGPART:
 		  retval = "STRINGPART";
 		  break;
-		case 126:
+		case ADQLLexTokenSTRINGEND:
 		  retval = "STRINGEND";
 		  break;
 		// Negative numbers mark the error and end-of-input tokens rather than terminal symbols, so
