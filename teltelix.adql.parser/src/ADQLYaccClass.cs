@@ -139,8 +139,7 @@ internal class ADQLYaccClass : SSYacc
 	/// </summary>
 	private string elem(int i)
 	{
-		string text = new string(elementFromProduction(i).lexeme().lexeme());
-		return text;
+		return new string(elementFromProduction(i).lexeme().lexeme());
 	}
 
 	/// <summary>
@@ -290,13 +289,13 @@ internal class ADQLYaccClass : SSYacc
 				break;
 			}
 			case ADQLYaccProdP16:
-				node = (fromTableType)reducedNode(0);
+				node = reducedNode(0);
 				break;
 			case ADQLYaccProdP17:
 				// Empty WHERE clause: Where stays null.
 				break;
 			case ADQLYaccProdP18:
-				node = (whereType)reducedNode(0);
+				node = reducedNode(0);
 				break;
 			case ADQLYaccProdP19:
 			{
@@ -342,7 +341,7 @@ internal class ADQLYaccClass : SSYacc
 				break;
 			}
 			case ADQLYaccProdP26:
-				node = (xMatchType)reducedNode(0);
+				node = reducedNode(0);
 				break;
 			case ADQLYaccProdP27:
 			{
@@ -390,11 +389,8 @@ internal class ADQLYaccClass : SSYacc
 				break;
 			}
 			case ADQLYaccProdP32:
-			{
-				xMatchType xMatch = (xMatchType)reducedNode(0);
-				node = xMatch;
+				node = reducedNode(0);
 				break;
-			}
 			case ADQLYaccProdP33:
 				node = reducedNode(0);
 				break;
@@ -402,13 +398,13 @@ internal class ADQLYaccClass : SSYacc
 				node = reducedNode(0);
 				break;
 			case ADQLYaccProdP35:
-				node = (comparisonPredType)reducedNode(0);
+				node = reducedNode(0);
 				break;
 			case ADQLYaccProdP36:
-				node = (betweenPredType)reducedNode(0);
+				node = reducedNode(0);
 				break;
 			case ADQLYaccProdP37:
-				node = (likePredType)reducedNode(0);
+				node = reducedNode(0);
 				break;
 			case ADQLYaccProdP38:
 			{
@@ -473,13 +469,10 @@ internal class ADQLYaccClass : SSYacc
 			}
 			case ADQLYaccProdP44:
 			{
-				net.taltaza.region.regionType region = null;
 				// The region text is handed to a separate parser, and its result becomes the node.
 				// Any exception it throws is wrapped with this rule number by the catch below.
 				string regionText = (string)reducedNode(2);
-				teltelix.adql.parser.RegionParser regionParser = new teltelix.adql.parser.RegionParser();
-				region = regionParser.Parse(regionText, m_bVerbose);
-				node = region;
+				node = new teltelix.adql.parser.RegionParser().Parse(regionText, m_bVerbose);
 				break;
 			}
 			case ADQLYaccProdP45:
@@ -716,16 +709,12 @@ internal class ADQLYaccClass : SSYacc
 				string prefix = (string)reducedNode(0);
 				// Consecutive tokens are joined with nothing between them. For example, a string
 				// node "ab" followed by the token "c" gives "abc".
-				string joined = prefix + elem(1);
-				node = joined;
+				node = prefix + elem(1);
 				break;
 			}
 			case ADQLYaccProdp80:
-			{
-				string text = elem(0);
-				node = text;
+				node = elem(0);
 				break;
-			}
 			case ADQLYaccProdp81:
 				// Empty ORDER BY: OrderBy stays null.
 				break;
@@ -802,8 +791,7 @@ internal class ADQLYaccClass : SSYacc
 			throw new Exception("Error in Reducing Rule " + q_prod.ToString(), ex);
 		}
 
-		ADQLYaccStackElement element = new ADQLYaccStackElement(node);
-		return element;
+		return new ADQLYaccStackElement(node);
 	}
 
 	/// <summary>
@@ -826,8 +814,7 @@ internal class ADQLYaccClass : SSYacc
 	/// </summary>
 	public override SSYaccStackElement stackElement()
 	{
-		ADQLYaccStackElement element = new ADQLYaccStackElement();
-		return element;
+		return new ADQLYaccStackElement();
 	}
 
 	private aggregateFunctionNameType getAggregateFunction(string strElem)
