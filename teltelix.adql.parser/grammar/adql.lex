@@ -3,7 +3,7 @@
 # comma-separated, or - for text that is skipped; the matched text goes to the first token, the others are
 # empty. In each state the longest match wins, and of equally long ones the first line. Keywords and
 # function names are read case-insensitively; AMMSC/TRIG/MATHF only when a ( follows, so a column may be
-# called exp or count. A quoted string is STRINGPART... with its quotes kept (as 001's parser keeps them),
+# called exp or count. A quoted string is STRINGPART... with its quotes kept (as net.taltaza's parser keeps them),
 # then STRINGEND.
 Main    -            Main    \s+
 Main    SELECT       Main    (?i)select

@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-# Makes the lexer and parser tables of part 007 (../tables/adql.lex.txt, ../tables/adql.yacc.txt) from
+# Makes the lexer and parser tables of teltelix.adql.parser (../tables/adql.lex.txt, ../tables/adql.yacc.txt) from
 # adql.lex and adql.y. Needs bison 3.8 (Debian package bison). Run: python3 teltelix.adql.parser/grammar/maketables.py
 import os, re, subprocess, sys, tempfile
 

@@ -1,4 +1,4 @@
-// Entry of part 007 (added): parses a query text with ADQLLexClass and ADQLYaccClass over the lexer and parse
+// Entry of the table-driven parser: parses a query text with ADQLLexClass and ADQLYaccClass over the lexer and parse
 // tables in tables/ (made by grammar/maketables.py from grammar/adql.lex and grammar/adql.y, embedded in this
 // assembly) and returns the selectType built by the reduce cases. Text the grammar does not accept throws
 // SSVParseLib.SSYaccException.

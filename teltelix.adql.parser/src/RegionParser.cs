@@ -1,6 +1,6 @@
-// teltelix.adql.parser.RegionParser (added), written from its call in ADQLYaccClass (rule P44, REGION('...')):
-// reads the region text with 001's region lexer and parser, as 001's ADQLBuilder.StackRegion does (quotes
-// removed), and returns 001's region object.
+// teltelix.adql.parser.RegionParser, called from ADQLYaccClass (rule P44, REGION('...')): reads the region
+// text with net.taltaza's region lexer and parser, as net.taltaza's ADQLBuilder.StackRegion does (quotes
+// removed), and returns net.taltaza's region object.
 using System;
 using System.IO;
 
