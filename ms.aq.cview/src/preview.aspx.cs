@@ -98,7 +98,7 @@ namespace ms.aq.cview
 				dt = DateTime.Now;
 			
  				Clotter clotter = new Clotter(wres, ss, width, height, top_m, right_m, bottom_m, left_m, 15, 10, 5, 5, block_size);
-				dataQ = sqm.BuildDataQuery(ref ss, this.width - left_m - 25, this.height - 25 - bottom_m, clotter.XMin, clotter.XMax, clotter.XDif, clotter.YMin, clotter.YMax, clotter.YDif, block_size);
+				dataQ = sqm.BuildDataQuery(ref ss, this.width - left_m - right_m, this.height - top_m - bottom_m, clotter.XMin, clotter.XMax, clotter.XDif, clotter.YMin, clotter.YMax, clotter.YDif, block_size);
 
 				DataSet wres2 = null;
 				wres2 = tci.ExecuteQuery(dataQ);
