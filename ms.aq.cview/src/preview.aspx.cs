@@ -85,10 +85,10 @@ namespace ms.aq.cview
 				table_cube_interface tci = new table_cube_interface(user);
 				tci.TableName = Session[BASETABLE] as string;
 				table_query_monkey sqm = new table_query_monkey(tci);
-				string mimaq = sqm.BuildMinMax(ref ss);
+				string minMaxQuery = sqm.BuildMinMax(ref ss);
 
 				DateTime dt = DateTime.Now;
-				DataSet wres = tci.ExecuteQuery(mimaq);
+				DataSet minMax = tci.ExecuteQuery(minMaxQuery);
 				double t_mm = (DateTime.Now - dt).TotalSeconds;
 				
 				MemoryStream ms = new MemoryStream();
@@ -97,13 +97,12 @@ namespace ms.aq.cview
 
 				dt = DateTime.Now;
 			
- 				Clotter clotter = new Clotter(wres, ss, width, height, top_m, right_m, bottom_m, left_m, 15, 10, 5, 5, block_size);
+ 				Clotter clotter = new Clotter(minMax, ss, width, height, top_m, right_m, bottom_m, left_m, 15, 10, 5, 5, block_size);
 				dataQ = sqm.BuildDataQuery(ref ss, this.width - left_m - right_m, this.height - top_m - bottom_m, clotter.XMin, clotter.XMax, clotter.XDif, clotter.YMin, clotter.YMax, clotter.YDif, block_size);
 
-				DataSet wres2 = null;
-				wres2 = tci.ExecuteQuery(dataQ);
+				DataSet dataPoints = tci.ExecuteQuery(dataQ);
 
-				clotter.DrawPoints(wres2,out this.Legend);
+				clotter.DrawPoints(dataPoints,out this.Legend);
 
 				clotter.Save(ms);
 				clotter.Dispose();
