@@ -15,51 +15,51 @@ namespace ms.aq.cview.util
 
 		public static DBNumber Dif(DBNumber a, DBNumber b){
 			if(a is DBInt && b is DBInt) return new DBInt(Math.Abs(((long)a) - ((long)b)));
-			else return new DBFloat(Math.Abs(((double)((double)a)) - ((double)((double)b))));
+			else return new DBFloat(Math.Abs(((double)a) - ((double)b)));
 		}
 		public DBNumber Add(int a) { return Add((long)a); }
 		public DBNumber Add(long a) { 
 			if(this is DBInt) return new DBInt(((long)this) + a);
-			else if(this is DBFloat) return new DBFloat(((double)((double)this)) + a);
+			else if(this is DBFloat) return new DBFloat(((double)this) + a);
 			else throw new System.NotImplementedException();
 		}
 		public DBNumber Add(double a) {
 			if(this is DBInt) return new DBFloat(((double)((long)this)) + a);
-			else if(this is DBFloat) return new DBFloat(((double)((double)this)) + a);
+			else if(this is DBFloat) return new DBFloat(((double)this) + a);
 			else throw new System.NotImplementedException();
 		}
 		public DBNumber Add(DBNumber a) { 
 			if(a is DBInt) return Add((long)a);
-			else if(a is DBFloat) return Add((double)((double)a));
+			else if(a is DBFloat) return Add((double)a);
 			else throw new System.NotImplementedException();
 		}
 		public DBNumber Sub(int a) { return Sub((long)a); }
 		public DBNumber Sub(long a) { 
 			if(this is DBInt) return new DBInt(((long)this) - a);
-			else if(this is DBFloat) return new DBFloat(((double)((double)this)) - a);
+			else if(this is DBFloat) return new DBFloat(((double)this) - a);
 			else throw new System.NotImplementedException();
 		}
 		public DBNumber Sub(double a) {
 			if(this is DBInt) return new DBFloat(((double)((long)this)) - a);
-			else if(this is DBFloat) return new DBFloat(((double)((double)this)) - a);
+			else if(this is DBFloat) return new DBFloat(((double)this) - a);
 			else throw new System.NotImplementedException();
 		}
 		public DBNumber Sub(DBNumber a) { 
 			if(a is DBInt) return Sub((long)a);
-			else if(a is DBFloat) return Sub((double)((double)a));
+			else if(a is DBFloat) return Sub((double)a);
 			else throw new System.NotImplementedException();
 		}
 		public DBNumber Mult(int a) { return Mult((long)a); }
 		public DBNumber Mult(long a) { 
 			if(this is DBInt) return new DBInt(((long)this) * a);
-			else if(this is DBFloat) return new DBFloat(((double)((double)this)) * a);
+			else if(this is DBFloat) return new DBFloat(((double)this) * a);
 			else throw new System.NotImplementedException();
 		}
 		/* always long */
 		public DBNumber Div(int a) { return Div((long)a); }
 		public DBNumber Div(long a) {
 			if(this is DBInt) return new DBInt(((long)this) / a);
-			else if(this is DBFloat) return new DBFloat(((double)((double)this)) / a);
+			else if(this is DBFloat) return new DBFloat(((double)this) / a);
 			else throw new System.NotImplementedException();
 		}
 		public static double DivR(DBNumber a, DBNumber b) { 
@@ -68,45 +68,45 @@ namespace ms.aq.cview.util
 				long q = Math.DivRem((long)a, (long)b, out r);
 				return ((double)q) + (((double)r) / ((long)b));
 			}
-			else if(a is DBFloat && b is DBFloat) return (double)((double)a) / (double)((double)b);
+			else if(a is DBFloat && b is DBFloat) return (double)a / (double)b;
 			else throw new System.NotImplementedException();
 		}
 		public bool GT(int a) { return GT((long)a); }
 		public bool GT(long a) { 
 			if(this is DBInt) return ((long)this) > a;
-			else if(this is DBFloat) return ((double)((double)this)) > a;
+			else if(this is DBFloat) return ((double)this) > a;
 			else throw new System.NotImplementedException();
 		}
 		public bool GT(double a) {
 			if(this is DBInt) return ((long)this) > a;
-			else if(this is DBFloat) return ((double)((double)this)) > a;
+			else if(this is DBFloat) return ((double)this) > a;
 			else throw new System.NotImplementedException();
 		}
 		public bool GT(DBNumber a) { 
 			if(a is DBInt) return GT((long)a);
-			else if(a is DBFloat) return GT((double)((double)a));
+			else if(a is DBFloat) return GT((double)a);
 			else throw new System.NotImplementedException();
 		}
 		public bool LT(int a) { return LT((long)a); }
 		public bool LT(long a) { 
 			if(this is DBInt) return ((long)this) < a;
-			else if(this is DBFloat) return ((double)((double)this)) < a;
+			else if(this is DBFloat) return ((double)this) < a;
 			else throw new System.NotImplementedException();
 		}
 		public bool LT(double a) {
 			if(this is DBInt) return ((long)this) < a;
-			else if(this is DBFloat) return ((double)((double)this)) < a;
+			else if(this is DBFloat) return ((double)this) < a;
 			else throw new System.NotImplementedException();
 		}
 		public bool LT(DBNumber a) { 
 			if(a is DBInt) return LT((long)a);
-			else if(a is DBFloat) return LT((double)((double)a));
+			else if(a is DBFloat) return LT((double)a);
 			else throw new System.NotImplementedException();
 		}
 		public int CompareTo(int a) { return CompareTo((long)a); }
 		public int CompareTo(long a) { 
 			if(this is DBInt) return ((long)this).CompareTo(a);
-			else if(this is DBFloat) return ((double)((double)this)).CompareTo((double)a);
+			else if(this is DBFloat) return ((double)this).CompareTo((double)a);
 			else throw new System.NotImplementedException();
 		}
 	}
@@ -130,7 +130,7 @@ namespace ms.aq.cview.util
 		public override string ToString()	{ return val.ToString(); }
 		public override long ToLong() { double rval = Math.Floor(val); if(val == rval) return (long)val;
 			else { Console.WriteLine("this number, " + val + ", is not a long"); throw new System.OverflowException(); } }
-		public override double ToDouble() { return (double)val; }
+		public override double ToDouble() { return val; }
 	}
 	public abstract class DBNumberFactory
 	{
