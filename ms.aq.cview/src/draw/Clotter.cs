@@ -349,18 +349,18 @@ namespace ms.aq.cview.draw {
             else d = 10;
 
             if(reg) {
-                dx = (DBNumber)(Double)(d * Math.Pow(10, mult));
+                dx = (DBNumber)(d * Math.Pow(10, mult));
                 if(min is DBInt)
-                    d = (Double)((long)min / (long)dx);
+                    d = (long)min / (long)dx;
                 else
-                    d = Math.Round((Double)((Double)min / (Double)dx));
+                    d = Math.Round((Double)min / (Double)dx);
 
                 x0 = (DBNumber)((Double)dx * d);
 
                 if(min is DBInt)
                     n = int.Parse(Math.Round(((Double)((long)max - (long)x0) / (Double)dx)).ToString());
                 else if(min is DBFloat)
-                    n = int.Parse(Math.Round(((Double)((Double)max - (Double)x0) / (Double)dx)).ToString());
+                    n = int.Parse(Math.Round(((Double)max - (Double)x0) / (Double)dx).ToString());
             }
             try {
                 if(x0.GT(min)) {

@@ -27,7 +27,7 @@ namespace ms.aq.cview.draw
 		public void Next()
 		{
 			// The hue wraps modulo 360, for example 356 + 67 gives 63.
-			hsvc.H = ((float)(hsvc.H + (67))) % 360;
+			hsvc.H = (hsvc.H + 67) % 360;
 			HSVConverter.HSVtoRGB(out R, out G, out B, hsvc.H, hsvc.S, hsvc.V);
 			r = (int)R;
 			g = (int)G;

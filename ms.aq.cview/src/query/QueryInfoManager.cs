@@ -116,7 +116,7 @@ namespace ms.aq.cview.query {
                 if(found) continue;
                 ftable = new FromTable();
                 ftable.Alias = "" + (alias++);
-                ftable.Table = (string)this.table;
+                ftable.Table = this.table;
                 hmap2ftable.Add(o, ftable);
 
             }
