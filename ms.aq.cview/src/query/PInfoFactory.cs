@@ -87,9 +87,8 @@ namespace ms.aq.cview.query
             sb.Append("<tr><td></td><td>Range</td>");
             if (pOrdered.Count == 0) 
                 sb.Append("<td>Series</td>");
-            foreach (string an in pOrdered)
+            foreach (string s in pOrdered)
             {
-                string s = an;
                 int serNum = PrefixDecoder.SeriesNumFromPrefix(s);
                 // Unselected series get no column, but the colspan above still counts them, so
                 // header widths can exceed the cells.
@@ -106,9 +105,8 @@ namespace ms.aq.cview.query
             if (rows > -1)
             {
                 sb.Append("<tr><th>Points</th><th></th>");
-                foreach (string an in pOrdered)
+                foreach (string s in pOrdered)
                 {
-                    string s = an;
                     int serNum = PrefixDecoder.SeriesNumFromPrefix(s);
                     if (ss.GetCollection(s).Count > 0)
                     {
@@ -132,9 +130,8 @@ namespace ms.aq.cview.query
 
             //ADD SERIES SELECTION VALUES TO ROWS
             if (pOrdered.Count == 0) sb.Append("<td><font style=\"color:Red\">Selection Required</font></td>");
-            foreach (string ao in pOrdered)
+            foreach (string prefix in pOrdered)
             {
-                string prefix = ao;
                 int i = PrefixDecoder.SeriesNumFromPrefix(prefix);
                 StringCollection sCollection = ss.GetCollection(prefix);
                 if (sCollection.Count > 0)
@@ -158,8 +155,7 @@ namespace ms.aq.cview.query
                 sb.Append(d.Name);
                 sb.Append("</th>");
                 sb.Append("<td>&nbsp;</td>");
-                foreach (string an in pOrdered) { //WHOLE LOOP IS ANOTHER (SECOND) TEST IF DIMENSION IS RELEVANT TO SERIES THAT HAVE BEEN SELECTED
-                    string prefix = an;
+                foreach (string prefix in pOrdered) { //WHOLE LOOP IS ANOTHER (SECOND) TEST IF DIMENSION IS RELEVANT TO SERIES THAT HAVE BEEN SELECTED
                     int i = PrefixDecoder.SeriesNumFromPrefix(prefix);
                     // Constraints are stored under "p1c" plus the series number, which pairs them
                     // with their "p1s" selection.
