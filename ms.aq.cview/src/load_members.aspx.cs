@@ -77,8 +77,8 @@ namespace ms.aq.cview {
 					throw new Exception("not enough tokens");
 				case 1:
 					VDimension vd = tci.GetDimension(uid);
-					string cleanVDS;
-					members = html_factory.GetDimensionHTML(tci, out cleanVDS, prefix, vd, !pd.ShouldExpandHierarchy, pd.HierarchiesAreSelectable);
+					string deepHList;
+					members = html_factory.GetDimensionHTML(tci, out deepHList, prefix, vd, !pd.ShouldExpandHierarchy, pd.HierarchiesAreSelectable);
 					onload += "window.parent.ceb.SetMembers('"+HttpUtility.JavaScriptStringEncode(prefix+"p_"+uid)+"');";
 					break;
 				case 2:

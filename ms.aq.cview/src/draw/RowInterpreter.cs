@@ -20,10 +20,10 @@ namespace ms.aq.cview.draw {
 		}
 
 		public void LoadRowPoints(PlotPoint[] rst, int rangeCnt, out string rangeLabel) {
-			string tes="";
+			string names="";
 			rangeLabel=null;
 			for(int i=0; i<reader.FieldCount; i++) {
-				tes += "'"+reader.GetName(i)+"',";
+				names += "'"+reader.GetName(i)+"',";
 				if(reader.GetName(i).StartsWith("XDIM_")) {
 					for(int z = 0; z<rst.Length; z++) {
 						if(rst[z]==null) rst[z]=new PlotPoint();

@@ -35,15 +35,15 @@ namespace ms.aq.cview.query {
 				string sKey = (string)okey;
 				if(!hm.ContainsKey(okey)) continue;
 				string uid = ((StringCollection)hm[okey])[0];
-				int l =	PrefixDecoder.SeriesNumFromPrefix(sKey);
+				int seriesNum =	PrefixDecoder.SeriesNumFromPrefix(sKey);
 				if(sKey==aseries) {
 					xft = (FromTable)ftmap[uid];
 					s = tci.Hierachy2Column(uid, out xc, ahs);
-					sc.Add( common.SqlAggLookup(sSets.Agg)+"("+xft.Alias+"."+s+") as YDIM_"+xc+"_"+l);
+					sc.Add( common.SqlAggLookup(sSets.Agg)+"("+xft.Alias+"."+s+") as YDIM_"+xc+"_"+seriesNum);
 				} else {
 					xft = (FromTable)ftmap[uid];
 					s = tci.Hierachy2Column(uid, out xc, ahs) ;
-					sc.Add(xft.Alias+"."+s+" as YDIM_"+xc+"_"+l);
+					sc.Add(xft.Alias+"."+s+" as YDIM_"+xc+"_"+seriesNum);
 				}
 			}
 			return sc;
