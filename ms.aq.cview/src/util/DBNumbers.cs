@@ -11,7 +11,7 @@ namespace ms.aq.cview.util
 		public static implicit operator DBNumber(int i) { return DBNumberFactory.Object2DBNumber(i); }
 		public static implicit operator DBNumber(double i) { return DBNumberFactory.Object2DBNumber(i); }
 
-		protected static void ct(DBNumber a, DBNumber b){ if(a.GetType().Name != b.GetType().Name) throw new DBDifTypeException(); }
+		protected static void checkSameType(DBNumber a, DBNumber b){ if(a.GetType().Name != b.GetType().Name) throw new DBDifTypeException(); }
 
 		public static DBNumber Dif(DBNumber a, DBNumber b){
 			if(a is DBInt && b is DBInt) return new DBInt(Math.Abs(((long)a) - ((long)b)));
