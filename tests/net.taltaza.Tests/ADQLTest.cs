@@ -253,6 +253,23 @@ namespace net.taltaza.adql
             }
             
             [Test]
+            public void  FunctionAndBracketKeepOperands()
+            {
+                // A function or a bracket after an operator, or holding one term, keeps what
+                // stood before it and returns to the expression it interrupted.
+                string[] qrys = {
+                    "select 1 + sin(a.x) from t a",
+                    "select a.x + (a.y) from t a",
+                    "select a.x from t a where a.x > (a.y)",
+                    "select a.x from t a where a.x > 1 and a.y < sin(a.z)",
+                    "select a.x from t a where a.x + sin(a.y) > 1 and a.z < 2",
+                    "select a.x * (1 + sin(a.y + 1) + 3) from t a",
+                    "select a.x + floor(a.y) + 1 from t a" };
+                foreach (string qry in qrys)
+                    compare(qry, getadql(qry).ToString());
+            }
+            
+            [Test]
             public void  SelectKeywordColumn()
             {
                 System.String qry = "SELECT a.misn from tab a";

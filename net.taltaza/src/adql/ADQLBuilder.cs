@@ -243,28 +243,32 @@ namespace net.taltaza.adql
         /// </summary>
         public void CloseExpression()
         {
-            if (stack.Count < 2)
+            if (stack.Count < 2 && exprStack.Count == 0)
                 return;
             // Nothing to fold unless an operator sits in one of the top two slots; otherwise the
             // stack is left as it is for the caller.
-            if ((!(stack[stack.Count - 2] is binaryOperatorType)) &&
+            if (stack.Count > 1 && (!(stack[stack.Count - 2] is binaryOperatorType)) &&
                 (!(stack[stack.Count - 1] is binaryOperatorType)))
                 return;
             scalarExpressionType scalarExpression = null;
+            // A single term is the whole of a bracket, taken as it is and closed below.
+            if (stack.Count == 1)
+            {
+                scalarExpression = (scalarExpressionType) stack[0];
+                stack.Clear();
+            }
             // Folds from the top of the stack downward, so "a + b * c" pushed as a, +, b, *, c
             // becomes a + (b * c); each operator below is then pushed down the left edge of what
             // is folded, so "a * b + c" becomes (a * b) + c and "a - b - c" becomes (a - b) - c.
             while (stack.Count > 0)
             {
                 // A function marker alone at the bottom means the folded expression is its
-                // argument, so the function is completed around it and the loop stops.
+                // argument, so the function is completed around it and left for CloseFunction.
                 if (stack.Count == 1 && stack[0] is functionType)
                 {
                     stack.Add(scalarExpression);
                     this.AddFunction();
-                    scalarExpression = (scalarExpressionType) stack[0];
-                    stack.Clear();
-                    break;
+                    return;
                 }
                 // Operator on top: its left operand is the item below the operator and its right
                 // operand the expression folded so far, or the part of it that binds tighter.
@@ -310,10 +314,8 @@ namespace net.taltaza.adql
                 }
             }
             // When the next token is ")" the result is wrapped as a closed (parenthesised)
-            // expression so the grouping is kept in the tree; functions are excluded because their
-            // parentheses belong to the call.
-            if (!(scalarExpression is functionType) &&
-                sp.LT(1).getText() != null &&
+            // expression so the grouping is kept in the tree.
+            if (sp.LT(1).getText() != null &&
                 sp.LT(1).getText().CompareTo(")") == 0)
             {
                 closedExprType cet = new closedExprType();
@@ -341,15 +343,14 @@ namespace net.taltaza.adql
             }
         }
         /// <summary>
-        /// complete building of a function, will attach the
-        /// correct function or just push the expression back on the stack.
-        /// Fixes errors in building of aggregates and function in functions.
-        /// looks up the rest of the stack to find the correct function.
+        /// complete building of a function, will attach its one-term
+        /// argument unless folding its argument already did, and return
+        /// the function to the stack that it interrupted.
         /// </summary>
         public void CloseFunction()
         {
-            // Three or more items mean arithmetic inside the function arguments, so expression
-            // folding, which also completes the function, is used.
+            // Three or more items are more arguments than a function type holds, left to
+            // expression folding as they are.
             if (stack.Count > 2)
             {
                 CloseExpression();
@@ -358,14 +359,12 @@ namespace net.taltaza.adql
             {
                 this.AddFunction();
             }
-            else if (exprStack.Count > 0)
+            if (stack.Count == 1 && exprStack.Count > 0)
             {
                 object o = stack[0];
                 stack = (ArrayList) exprStack[exprStack.Count - 1];
                 exprStack.RemoveAt(exprStack.Count - 1);
                 stack.Add(o);
-                this.AddFunction();
-                CloseExpression();
             }
         }
         /// <summary>
@@ -383,14 +382,12 @@ namespace net.taltaza.adql
         }
         /// <summary>
         /// start building an expression, for math and aggrates
-        /// pushes a new stack onto a stack, this is undone in closedExpression
+        /// pushes a new stack onto a stack, this is undone in CloseExpression
+        /// at the end of a bracket, or in CloseFunction
         /// </summary>
         public void OpenExpression()
         {
-            // An empty stack is not saved, so the close step returns to nothing and keeps the
-            // result on the new stack.
-            if (stack.Count > 0)
-                exprStack.Add(stack);
+            exprStack.Add(stack);
             stack = new ArrayList();
         }
         /// <summary>
