@@ -270,6 +270,19 @@ namespace net.taltaza.adql
             }
             
             [Test]
+            public void  SelectItemFunctionForms()
+            {
+                // A function first in a select item takes an alias, or is read as an expression
+                // when an operator follows it.
+                System.String qry = "select avg(a.x) as m, sin(a.x) + 1 from t a";
+                
+                selectType st = getadql(qry);
+                Assert.AreEqual("m", ((aliasSelectionItemType) st.SelectionList.Item[0]).AliasName);
+                Assert.IsInstanceOf(typeof(binaryExprType), st.SelectionList.Item[1]);
+                compare(qry, st.ToString());
+            }
+            
+            [Test]
             public void  SelectKeywordColumn()
             {
                 System.String qry = "SELECT a.misn from tab a";

@@ -4,7 +4,7 @@ namespace net.taltaza.adql {
         /// Parses one item of the select list. It reads tokens from the parser's stream and records
         /// the item with adqlb only during a real parse, never while guessing. The forms are tried
         /// in a fixed order: star, then forms with a leading alias2, then tableColumns,
-        /// explicitFunction, function, column and expression, each of the last two optionally
+        /// explicitFunction, function, column and expression, the last four but function optionally
         /// followed by alias1. The first form whose guess succeeds wins. On a syntax error in a
         /// real parse, the error is reported, at least one token is skipped, then every token up to
         /// the next one in tokenSet_37_, and no item is recorded.
@@ -375,6 +375,10 @@ namespace net.taltaza.adql {
                                     try {
                                         {
                                             explicitFunction();
+                                            // A function followed by a binary operator, here and in the
+                                            // function guess, is left to the expression guess below.
+                                            if (tokenSet_15_.member(LA(1)))
+                                                throw new antlr.NoViableAltException(LT(1), getFilename());
                                         }
                                     }
                                     catch (antlr.RecognitionException)
@@ -386,6 +390,9 @@ namespace net.taltaza.adql {
                                 }
                                 if ( synPredMatched357 ) {
                                     explicitFunction();
+                                    // An optional trailing alias1, as after a column.
+                                    if (!tokenSet_37_.member(LA(1)))
+                                        alias1();
                                 }
                                 else {
                                     bool synPredMatched361 = false;
@@ -401,6 +408,8 @@ namespace net.taltaza.adql {
                                         try {
                                             {
                                                 function();
+                                                if (tokenSet_15_.member(LA(1)))
+                                                    throw new antlr.NoViableAltException(LT(1), getFilename());
                                             }
                                         }
                                         catch (antlr.RecognitionException)
