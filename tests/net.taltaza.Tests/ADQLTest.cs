@@ -283,6 +283,16 @@ namespace net.taltaza.adql
             }
             
             [Test]
+            public void  SelectAbs()
+            {
+                System.String qry = "select abs(a.x) from t a";
+                
+                selectType st = getadql(qry);
+                Assert.AreEqual(mathFunctionNameType.ABS, ((mathFunctionType) st.SelectionList.Item[0]).Name);
+                compare(qry, st.ToString());
+            }
+            
+            [Test]
             public void  SelectKeywordColumn()
             {
                 System.String qry = "SELECT a.misn from tab a";

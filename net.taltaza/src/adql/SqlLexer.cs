@@ -396,6 +396,9 @@ public 	class SqlLexer : antlr.CharScanner	, TokenStream {
 		literals.Add("@@procid", F_PROCID);
 		literals.Add("reconfigure", RECONFIGURE);
 		literals.Add("ceiling", CEILING);
+		// abs has no token type of its own: like exp it names a math function, which the builder
+		// reads from the text, and may still name a column.
+		literals.Add("abs", EXP);
 		literals.Add("session_user", SESSION_USER);
 		literals.Add("system_user", SYSTEM_USER);
 		literals.Add("current_date", CURRENT_DATE);
